@@ -219,12 +219,12 @@ namespace WinCAB58
             {
                 if (Talk.ToLower() == "cn")
                 {
-                    MessageBox.Show(ErrorMgr.GetErrorMsg((int)Err.ERR_CONFIG, Language.CHN));
+                    MessageBox.Show(ErrorMgr.GetErrorMsg((int)ErrorMgr.err_config_talk_cant_null, Language.CHN));
                     return;
                 }
                 else
                 {
-                    MessageBox.Show(ErrorMgr.GetErrorMsg((int)Err.ERR_CONFIG, Language.ENG));
+                    MessageBox.Show(ErrorMgr.GetErrorMsg((int)ErrorMgr.err_config_talk_cant_null, Language.ENG));
                     return;
                 }
             }
@@ -489,7 +489,7 @@ namespace WinCAB58
                     // attempted.
                     if (!AMTools.ParseID2short(ConfigParam.DevID, ref Plat1, ref Plat3, ref Plat4, ref Plat2))
                     {
-                        string msg = ErrorMgr.GetErrorMsg((int)Err.ERR_ID, Language.LAN_NULL);
+                        string msg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_invalid_id, Language.LAN_NULL);
                         MessageBox.Show(msg);
                         return;
                     }
@@ -2036,7 +2036,7 @@ namespace WinCAB58
 
             timer1.Stop();
             timer2.Stop();
-            string msg = ErrorMgr.GetErrorMsg((int)Err.ERR_CONN, _Language);
+            string msg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_unconnected, _Language);
             Program.s_fm.groupBox4.Enabled = false;
             Program.s_fm.groupBox3.Enabled = false;
             Program.s_fm.groupBox2.Enabled = false;
@@ -2719,25 +2719,25 @@ namespace WinCAB58
             String strMsg = "";
             if (dcs == DevCtrlState.dcs_failed)
             {
-                strMsg = ErrorMgr.GetErrorMsg((int)Err.ERR_CONN, _Language);
+                strMsg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_unconnected, _Language);
                 Action failed = () => { timer1.Stop(); };
                 this.Invoke(failed);
             }
             else if (dcs == DevCtrlState.dcs_success)
             {
-                strMsg = ErrorMgr.GetErrorMsg((int)Err.ERR_SUCCESS, _Language);
+                strMsg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_connected, _Language);
                 Action success = () => { timer1.Start(); };
                 this.Invoke(success);
             }
             else if (dcs == DevCtrlState.dcs_offline)
             {
-                strMsg = ErrorMgr.GetErrorMsg((int)Err.ERR_CONN, _Language);
+                strMsg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_unconnected, _Language);
                 Action offline = () => { timer1.Stop(); };
                 this.Invoke(offline);
             }
             // The disconnect is run only while the button still shows its "disconnect" caption, so
             // a failure that arrives after a manual disconnect does not run btn_OnDisconn again.
-            if ((Err.ERR_CONN == ErrorMgr._LastErrTip) && (btnOnDisconnDelegate != null)
+            if ((ErrorMgr.err_dev_unconnected == ErrorMgr._LastErrTip) && (btnOnDisconnDelegate != null)
                 && (btn_Conn.Text != "连   接") && (btn_Conn.Text != "Connect"))
             {
                 Program.s_fm.Invoke(btnOnDisconnDelegate);

@@ -200,7 +200,7 @@ namespace WinCAB58.UnicomMode
         }
 
         //打包AM指令
-        public static int PackAMCmd_Short(out byte[] buf, byte cmd, byte bValHigh, byte bValLow)
+        public static int PackAMCmd_Short(out byte[] buf, byte cmd, byte bValHigh, byte bValLow = 0)
         {
             // Only the first two data bytes carry the value; the other five stay zero to keep the
             // 14-byte frame length.

@@ -6,7 +6,6 @@ using WinCAB58.SingleProtocol;
 using WinCAB58.Model;
 using WinCAB58.Business;
 using System.Threading;
-using Controls.Common;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using WinCAB58.Entity;
