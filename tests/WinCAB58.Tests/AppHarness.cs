@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WinCAB58;
+using WinCAB58.Business;
+using WinCAB58.Entity;
+using WinCAB58.UnicomMode;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WinCAB58.Tests
+{
+    /// <summary>
+    /// Runs the program through its own entry point (Program.Main) on a UI thread, with the test
+    /// host's config holding the keys that frmCab58_Load reads, and closes message boxes for the test.
+    /// </summary>
+    public sealed class App : IDisposable
+    {
+        public static readonly Dictionary<string, string> Defaults = new Dictionary<string, string>
+        {
+            { "Talk", "cn" }, { "SingleRate", "115200" }, { "Url", "http://127.0.0.1:9058" },
+            { "HttpUrl", "http://127.0.0.1:9059" }, { "ShowPower", "true" }, { "ShowSingle", "true" }, { "Later", "" },
+        };
+
+        public frmCab58 Form;
+        private readonly Thread _ui;
+
+        private App(Dictionary<string, string> settings, string[] args)
+        {
+            WriteConfig(settings);
+            // Process-wide state that a second start in the same process would find filled.
+            CmdStateMap.DevToOurSerial.Remove("58");
+            CmdStateMap.VerToDate.Remove(0x12);
+            foreach (string k in new[] { "A5", "95", "C5" }) CmdStateMap.Cmd58.Remove(k);
+            CmdStateMap.ResetCmdState();
+            ConfigParam.DevID = "";
+            ErrorMgr._LastErrTip = 0;
+
+            MethodInfo main = typeof(frmCab58).Assembly.EntryPoint;
+            FieldInfo fm = main.DeclaringType.GetField("s_fm");
+            fm.SetValue(null, null);
+            _ui = new Thread(() => main.Invoke(null, new object[] { args }));
+            _ui.SetApartmentState(ApartmentState.STA);
+            _ui.IsBackground = true;
+            _ui.Start();
+            Wait(() => { Form = (frmCab58)fm.GetValue(null); return Form != null && Form.IsHandleCreated; }, "form created");
+        }
+
+        public static App Start(Dictionary<string, string> settings = null, params string[] args)
+        {
+            var all = new Dictionary<string, string>(Defaults);
+            if (settings != null) foreach (var kv in settings) all[kv.Key] = kv.Value;
+            return new App(all, args);
+        }
+
+        public static void WriteConfig(Dictionary<string, string> settings)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            foreach (var kv in settings)
+            {
+                config.AppSettings.Settings.Remove(kv.Key);
+                config.AppSettings.Settings.Add(kv.Key, kv.Value);
+            }
+            config.Save();
+        }
+
+        public static string ReadConfig(string key)
+        {
+            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key].Value;
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(frmCab58).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        public T Ui<T>(Func<T> f)
+        {
+            return (T)Form.Invoke(f);
+        }
+
+        public void Ui(Action a)
+        {
+            Form.Invoke(a);
+        }
+
+        /// <summary>Runs without waiting, for a handler that may open a modal box.</summary>
+        public void Post(Action a)
+        {
+            Form.BeginInvoke(a);
+        }
+
+        public void Click(string button)
+        {
+            Post(() => Get<Button>(button).PerformClick());
+        }
+
+        /// <summary>Waits for a message box, closes it and returns its text.</summary>
+        public static string Message(int ms = 8000)
+        {
+            string text = null;
+            Wait(() =>
+            {
+                try
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (fi == null || !f.Visible) continue;
+                        text = (string)fi.GetValue(f);
+                        f.BeginInvoke(new Action(f.Close));
+                        return true;
+                    }
+                }
+                catch (InvalidOperationException) { }
+                return false;
+            }, "a message box", ms);
+            Thread.Sleep(100);
+            return text;
+        }
+
+        public static void Wait(Func<bool> cond, string what, int ms = 8000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!cond())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("waited for " + what);
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                string s;
+                Ui(() => TcpModel.Close(out s));
+                Post(() => Form.Close());
+            }
+            catch (Exception) { }
+            _ui.Join(10000);
+        }
+    }
+}
