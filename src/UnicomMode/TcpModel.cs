@@ -140,9 +140,11 @@ namespace WinCAB58.UnicomMode
                             ABase.ShowLabel(Program.s_fm.labelConState, "Connection timeout");
                         return false;
                     }
-                    // The receive and disconnect handlers are attached only when a new connection
-                    // has just been made.
+                    // The receive and disconnect handlers are attached when a new connection has
+                    // just been made, once: a handler left from the last connection is removed first.
+                    DatagramReceived -= device_PlaintextReceived;
                     DatagramReceived += new EventHandler<TcpDatagramReceivedEventArgs<byte[]>>(device_PlaintextReceived);
+                    ClientDisconnected -= OnDisconnected;
                     ClientDisconnected += new EventHandler<TcpClientDisconnectedEventArgs>(OnDisconnected);
                 }
                 if (NetClient == null)
@@ -271,7 +273,9 @@ namespace WinCAB58.UnicomMode
         /// <param name="e">ClientDisconnectedException消息</param>
         private static void OnDisconnected(object sender, TcpClientDisconnectedEventArgs e)
         {
-            Program.s_fm.OnDisnconnected();
+            // Raised on the receive thread while it holds the client's lock; the window is updated
+            // on its own thread, without waiting, so that a Close waiting for that lock can finish.
+            Program.s_fm.BeginInvoke(new Action(Program.s_fm.OnDisnconnected));
         }
 
         private static void device_PlaintextReceived(object sender, TcpDatagramReceivedEventArgs<byte[]> e)
@@ -290,6 +294,7 @@ namespace WinCAB58.UnicomMode
         {
             if (ClientDisconnected != null)
             {
+                ClientDisconnected(NetStream, new TcpClientDisconnectedEventArgs(tcpClient));
             }
         }
 
