@@ -489,7 +489,7 @@ namespace WinCAB58
                     // attempted.
                     if (!AMTools.ParseID2short(ConfigParam.DevID, ref Plat1, ref Plat3, ref Plat4, ref Plat2))
                     {
-                        string msg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_invalid_id, Language.LAN_NULL);
+                        string msg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_invalid_id, _Language);
                         MessageBox.Show(msg);
                         return;
                     }
