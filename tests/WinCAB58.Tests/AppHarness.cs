@@ -73,6 +73,13 @@ namespace WinCAB58.Tests
             return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key].Value;
         }
 
+        /// <summary>Waits for frmCab58_Load to run to its end (its timer setup is near the end).</summary>
+        public App Loaded()
+        {
+            Wait(() => Ui(() => Get<System.Windows.Forms.Timer>("timer1").Interval == 1000), "Load to finish");
+            return this;
+        }
+
         public T Get<T>(string name)
         {
             return (T)typeof(frmCab58).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);

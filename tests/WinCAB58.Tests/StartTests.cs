@@ -11,7 +11,7 @@ namespace WinCAB58.Tests
         {
             using (var app = App.Start(new Dictionary<string, string> { { "Talk", "en" } }, "202612130001"))
             {
-                App.Wait(() => app.Ui(() => app.Get<Timer>("timer1").Interval == 1000), "Load to finish");
+                app.Loaded();
                 app.Ui(() =>
                 {
                     Assert.Equal("Connection", app.Get<GroupBox>("groupBox1").Text);
@@ -54,7 +54,7 @@ namespace WinCAB58.Tests
         {
             using (var app = App.Start())
             {
-                App.Wait(() => app.Ui(() => app.Get<Timer>("timer1").Interval == 1000), "Load to finish");
+                app.Loaded();
                 app.Ui(() => app.Get<ToolStripMenuItem>("englishToolStripMenuItem").PerformClick());
                 app.Ui(() =>
                 {
