@@ -125,6 +125,13 @@ namespace WinCAB58
                 button_Alter5.Enabled = false;
             }
             Loger.Text(null, "测试 ：" + nType);
+            // The flag is cleared before the send, so a reply that RecvAlter handles while the
+            // send is still pausing counts.
+            lock (this)
+            {
+                bRecv = false;
+                _nType = nType;
+            }
             string strGet = string.Empty;
             try
             {
@@ -153,13 +160,6 @@ namespace WinCAB58
             if (nType > 0)
             {
                 timer1.Start();
-            }
-            // The flag is cleared only after the send returns. A reply handled by RecvAlter before
-            // this point is overwritten, and the timer later reports failure.
-            lock (this)
-            {
-                bRecv = false;
-                _nType = nType;
             }
         }
 
