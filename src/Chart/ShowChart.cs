@@ -318,9 +318,7 @@ namespace WinCAB58.Chart
                 }
                 else
                 {
-                    // Here a true result from TcpModel.Client is what gets logged as an error,
-                    // which is the opposite of the serial branch.
-                    if (TcpModel.Client(this.Url, this.DevID, _Send, out to)) Loger.Text(null, "发送信号条Err：" + to);
+                    if (!TcpModel.Client(this.Url, this.DevID, _Send, out to)) Loger.Text(null, "发送信号条Err：" + to);
                 }
             }
             catch (Exception ex)
@@ -345,7 +343,7 @@ namespace WinCAB58.Chart
                 }
                 else
                 {
-                    if (TcpModel.Client(this.Url, this.DevID, _Send, out to)) Loger.Text(null, "发送信号条Err：" + to);
+                    if (!TcpModel.Client(this.Url, this.DevID, _Send, out to)) Loger.Text(null, "发送信号条Err：" + to);
                 }
             }
             catch (Exception ex)
