@@ -1216,9 +1216,9 @@ namespace WinCAB58
         }
 
         /// <summary>
-        /// Factory restore. It asks for confirmation, sends AMS_TYPEC_DEFAULT and clears the reset
-        /// flag, then blocks the UI for about 10 seconds with a progress bar while the device
-        /// restarts. If no reset reply has started a re-read by then, it starts one itself.
+        /// Factory restore. It asks for confirmation, clears the reset flag and sends
+        /// AMS_TYPEC_DEFAULT, then blocks the UI for about 10 seconds with a progress bar while the
+        /// device restarts. If no reset reply has started a re-read by then, it starts one itself.
         /// </summary>
         private void btnRestVer_Click(object sender, EventArgs e)
         {
@@ -1238,6 +1238,10 @@ namespace WinCAB58
             if (MessageBox.Show(strFname, strft, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 BakStr = String.Empty;
+                // The flag is cleared before sending, so that the reset reply, handled as case
+                // 0x4F even while the send is still pausing, or the code after the wait, can claim
+                // the re-read exactly once.
+                bReset.Reset(false);
                 try
                 {
                     Byte[] WrByte = null;
@@ -1257,9 +1261,6 @@ namespace WinCAB58
                     {
                         SendDataToCom(WrByte);
                     }
-                    // The flag is cleared after sending, so that the reset reply, handled as case
-                    // 0x4F, or the code after the wait, can claim the re-read exactly once.
-                    bReset.Reset(false);
                 }
                 catch (Exception ex)
                 {
