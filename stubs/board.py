@@ -9,7 +9,8 @@ body length, then the body: command, data, the 8-bit sum and the XOR of the body
 them. A frame that fails these checks is ignored.
 
 Standard input: `alarm 1` / `alarm 2` send 0xA1 / 0xA2, `heartbeat` sends 0x7F7F 0x0D03,
-`drop` closes the TCP connections. One decoded line is printed for each frame got and sent.
+`drop` closes the TCP connections, `silent` stops (and, again, resumes) answering. One decoded
+line is printed for each frame got and sent.
 """
 import argparse
 import glob
@@ -121,7 +122,7 @@ class Board:
         self.settings = dict(DEFAULTS)
         self.lock = threading.Lock()
         self.links = []
-        self.tick = 0
+        self.silent = False
 
     def id_bytes(self):
         i = self.chip_id
@@ -130,6 +131,8 @@ class Board:
 
     def handle(self, link, header, body):
         log("<- %s %s" % (link.name, describe(header, body)))
+        if self.silent:
+            return
         if header == HDR_DBG:
             cmd = int.from_bytes(body[:2], "big")
             if cmd == 0x0D01:
@@ -275,8 +278,11 @@ def main():
                     if link.name == "tcp":
                         link.close()
                 log("dropped the TCP connections")
+            elif words == ["silent"]:
+                board.silent = not board.silent
+                log("silent" if board.silent else "answering")
             elif words:
-                log("commands: alarm 1 | alarm 2 | heartbeat | drop")
+                log("commands: alarm 1 | alarm 2 | heartbeat | drop | silent")
         # Without a terminal (stdin at its end) it serves until it is stopped.
         threading.Event().wait()
     except KeyboardInterrupt:

@@ -27,7 +27,22 @@ namespace WinCAB58.Tests
         };
 
         public frmCab58 Form;
-        private readonly Thread _ui;
+        private readonly ManualResetEvent _ended = new ManualResetEvent(false);
+
+        // One UI thread runs each start in turn, as the program has one: Mono's WinForms keeps
+        // process-wide state (the synchronization context's target) on the first UI thread.
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> Starts =
+            new System.Collections.Concurrent.BlockingCollection<Action>();
+        private static readonly Thread UiThread = StartUiThread();
+
+        private static Thread StartUiThread()
+        {
+            var t = new Thread(() => { foreach (Action a in Starts.GetConsumingEnumerable()) a(); });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            return t;
+        }
 
         private App(Dictionary<string, string> settings, string[] args)
         {
@@ -43,10 +58,11 @@ namespace WinCAB58.Tests
             MethodInfo main = typeof(frmCab58).Assembly.EntryPoint;
             FieldInfo fm = main.DeclaringType.GetField("s_fm");
             fm.SetValue(null, null);
-            _ui = new Thread(() => main.Invoke(null, new object[] { args }));
-            _ui.SetApartmentState(ApartmentState.STA);
-            _ui.IsBackground = true;
-            _ui.Start();
+            Starts.Add(() =>
+            {
+                try { main.Invoke(null, new object[] { args }); }
+                finally { _ended.Set(); }
+            });
             Wait(() => { Form = (frmCab58)fm.GetValue(null); return Form != null && Form.IsHandleCreated; }, "form created");
         }
 
@@ -82,7 +98,13 @@ namespace WinCAB58.Tests
 
         public T Get<T>(string name)
         {
-            return (T)typeof(frmCab58).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
+            return Of<T>(Form, name);
+        }
+
+        /// <summary>A field of one of the program's windows (its controls are private).</summary>
+        public static T Of<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
         }
 
         public T Ui<T>(Func<T> f)
@@ -106,8 +128,8 @@ namespace WinCAB58.Tests
             Post(() => Get<Button>(button).PerformClick());
         }
 
-        /// <summary>Waits for a message box, closes it and returns its text.</summary>
-        public static string Message(int ms = 8000)
+        /// <summary>Waits for a message box, presses the button named (else closes it) and returns its text.</summary>
+        public static string Message(int ms = 8000, string press = null)
         {
             string text = null;
             Wait(() =>
@@ -119,7 +141,9 @@ namespace WinCAB58.Tests
                         FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         if (fi == null || !f.Visible) continue;
                         text = (string)fi.GetValue(f);
-                        f.BeginInvoke(new Action(f.Close));
+                        foreach (Button b in Of<Button[]>(f, "buttons"))
+                            if (b != null && b.Text == press) f.BeginInvoke(new Action(b.PerformClick));
+                        if (press == null) f.BeginInvoke(new Action(f.Close));
                         return true;
                     }
                 }
@@ -140,8 +164,16 @@ namespace WinCAB58.Tests
             }
         }
 
+        /// <summary>Closes the main window as the user does; true when Program.Main has returned.</summary>
+        public bool Exit()
+        {
+            Post(() => Form.Close());
+            return _ended.WaitOne(10000);
+        }
+
         public void Dispose()
         {
+            if (_ended.WaitOne(0)) return;
             try
             {
                 string s;
@@ -149,7 +181,7 @@ namespace WinCAB58.Tests
                 Post(() => Form.Close());
             }
             catch (Exception) { }
-            _ui.Join(10000);
+            _ended.WaitOne(10000);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace WinCAB58.Tests
             };
             _p = Process.Start(psi);
             // board ID listening on 127.0.0.1:PORT, serial on TTY
-            string[] first = _p.StandardOutput.ReadLine().Split(' ');
+            string[] first = (_p.StandardOutput.ReadLine() ?? "").Split(' ');
             Port = int.Parse(first[4].Split(':')[1].TrimEnd(','));
             Tty = first[7];
             new Thread(() =>
@@ -60,6 +60,15 @@ namespace WinCAB58.Tests
         public int Count(string part)
         {
             lock (_lines) return _lines.Count(l => l.Contains(part));
+        }
+
+        /// <summary>The data bytes of the last frame line that holds part.</summary>
+        public byte[] Last(string part)
+        {
+            string line;
+            lock (_lines) line = _lines.Last(l => l.Contains(part));
+            return line.Substring(line.IndexOf(part) + part.Length).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(h => Convert.ToByte(h, 16)).ToArray();
         }
 
         public void WaitFor(string part, int times = 1, int ms = 8000)

@@ -1,0 +1,113 @@
+using System;
+using System.Windows.Forms;
+using WinCAB58.Chart;
+using Xunit;
+using ZedGraph;
+
+namespace WinCAB58.Tests
+{
+    public class DialogTests
+    {
+        private static T Open<T>(App app, string button, string field) where T : Form
+        {
+            T dialog = null;
+            app.Click(button);
+            App.Wait(() => (dialog = app.Ui(() => app.Get<T>(field))) != null && dialog.Visible, field + " to open");
+            return dialog;
+        }
+
+        private static void On(Form dialog, Action a)
+        {
+            dialog.BeginInvoke(a);
+        }
+
+        [Fact]
+        public void J12_AlarmTestSuccessAndFailedWhenTheBoardIsSilent()
+        {
+            using (var board = new Board())
+            using (var app = App.Start(board.Config("en"), Board.Id))
+            {
+                NetworkTests.Connected(app, board);
+                frmAlter alter = Open<frmAlter>(app, "btn_BjTest", "alter");
+                // The board answers within the send's pause.
+                On(alter, () => App.Of<Button>(alter, "button_Alter1").PerformClick());
+                board.WaitFor("<- tcp 555A 4E 01");
+                Assert.Equal("MasterLED Success！", App.Message());
+
+                board.Send("silent");
+                board.WaitFor("silent");
+                On(alter, () => App.Of<Button>(alter, "button_Alter2").PerformClick());
+                board.WaitFor("<- tcp 555A 4E 02");
+                Assert.Equal("MasterBuzzer Failed！", App.Message(8000));
+                On(alter, alter.Close);
+            }
+        }
+
+        [Fact]
+        public void J13_WaveformDrawsMovesSavesAndStops()
+        {
+            using (var board = new Board())
+            using (var app = App.Start(board.Config(), Board.Id))
+            {
+                NetworkTests.Connected(app, board);
+                ShowChart chart = Open<ShowChart>(app, "btn_ShowChart", "_ShowChart");
+                board.WaitFor("<- tcp 555A 4D 00");
+                Func<int> points = () => (int)chart.Invoke(new Func<int>(() => App.Of<RollingPointPairList>(chart, "list1").Count));
+                App.Wait(() => points() == 1200, "the waveform frame");
+
+                On(chart, () => App.Of<RadioButton>(chart, "myRadmyRadLOOP2").Checked = true);
+                board.WaitFor("<- tcp 555A 4D 01");
+                chart.Invoke(new Action(() =>
+                {
+                    App.Of<TrackBar>(chart, "trackBar1").Value = 80;
+                    typeof(ShowChart).GetMethod("trackBar1_Scroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(chart, new object[] { null, EventArgs.Empty });
+                    // The TX window of cycle -1 starts at -400 + 2 * 80.
+                    Assert.Equal(-240, App.Of<RollingPointPairList>(chart, "listSendLine")[0].X);
+                }));
+                On(chart, () => App.Of<Button>(chart, "buttonSave").PerformClick());
+                board.WaitFor("<- tcp 555A 4B 50");
+                On(chart, () => App.Of<RadioButton>(chart, "myRadioButton1").Checked = true);
+                board.WaitFor("<- tcp 555A 4D 03");
+                On(chart, chart.Close);
+                board.WaitFor("<- tcp 555A 4D 03", 2);
+                App.Wait(() => !chart.Visible, "the chart to close");
+            }
+        }
+
+        private static byte[] Package(int idx, int offset)
+        {
+            var d = new byte[104];
+            d[0] = 12;
+            d[1] = (byte)idx;
+            for (int i = 0; i < 100; i++) d[i + 2] = (byte)(idx + i + offset);
+            return d;
+        }
+
+        [Fact]
+        public void WaveformFrameNeedsAllTwelvePackagesInAnyOrder()
+        {
+            using (var app = App.Start())
+            {
+                app.Loaded().Ui(() =>
+                {
+                    var chart = new ShowChart();
+                    ShowChart._bStop = false;
+                    var list = App.Of<RollingPointPairList>(chart, "list1");
+                    chart.SetData(12, 32, Package(32, 0));
+                    foreach (int idx in new[] { 40, 33, 35, 34, 39, 36, 42, 37, 38, 41, 43 }) chart.SetData(12, idx, Package(idx, 0));
+                    Assert.Equal(1200, list.Count);
+                    Assert.Equal(300, list[300].X);
+                    Assert.Equal(35, list[300].Y);
+                    Assert.Equal(43 + 99, list[1199].Y);
+
+                    // Package 38 missing: the frame is dropped and the last one stays.
+                    for (int idx = 32; idx <= 43; idx++) if (idx != 38) chart.SetData(12, idx, Package(idx, 50));
+                    Assert.Equal(35, list[300].Y);
+                    chart.Dispose();
+                    frmCab58.s_bShowChart = false;
+                });
+            }
+        }
+    }
+}
