@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -152,6 +153,13 @@ namespace WinCAB58.Tests
             }, "a message box", ms);
             Thread.Sleep(100);
             return text;
+        }
+
+        /// <summary>What Loger wrote: logs\\yyyyMMdd-HH.log in the working directory under Mono.</summary>
+        public static string Log()
+        {
+            return string.Join("\n", System.IO.Directory.GetFiles(Environment.CurrentDirectory, "logs*.log")
+                .Select(f => System.IO.File.ReadAllText(f, System.Text.Encoding.Unicode)));
         }
 
         public static void Wait(Func<bool> cond, string what, int ms = 8000)

@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -20,9 +17,7 @@ namespace WinCAB58.Tests
                 app.Ui(() => app.Get<TextBox>("txtLmd").Text = "2");
                 app.Click("btnLmd");
                 board.WaitFor("<- tcp 555A 40 02");
-                // Loger writes logs\\yyyyMMdd-HH.log into the working directory.
-                string log = string.Join("\n", Directory.GetFiles(Environment.CurrentDirectory, "logs*.log")
-                    .Select(f => File.ReadAllText(f, Encoding.Unicode)));
+                string log = App.Log();
                 Assert.Contains("7F 7F 00 0B 0D 01 01 07 EA 0C 01 00 3A", log);
                 Assert.Contains("55 5A 00 0A 40 02 00 00 00 00 00 00 42 42", log);
             }

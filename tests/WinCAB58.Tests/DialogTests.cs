@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using WinCAB58.Chart;
 using Xunit;
@@ -36,9 +37,20 @@ namespace WinCAB58.Tests
 
                 board.Send("silent");
                 board.WaitFor("silent");
-                On(alter, () => App.Of<Button>(alter, "button_Alter2").PerformClick());
+                // An answer that the receive path hands on while the send is still pausing.
+                byte[] answer;
+                WinCAB58.UnicomMode.AMPduHandler.PackAMCmd_Short(out answer, 0x4E, 2);
+                On(alter, () =>
+                {
+                    new System.Threading.Thread(() => { System.Threading.Thread.Sleep(10); frmCab58._Handler.HandleData(answer); }).Start();
+                    App.Of<Button>(alter, "button_Alter2").PerformClick();
+                });
                 board.WaitFor("<- tcp 555A 4E 02");
-                Assert.Equal("MasterBuzzer Failed！", App.Message(8000));
+                Assert.Equal("MasterBuzzer Success！", App.Message());
+
+                On(alter, () => App.Of<Button>(alter, "button_Alter3").PerformClick());
+                board.WaitFor("<- tcp 555A 4E 03");
+                Assert.Equal("LAN2_LED Failed！", App.Message(8000));
                 On(alter, alter.Close);
             }
         }
@@ -50,6 +62,7 @@ namespace WinCAB58.Tests
             using (var app = App.Start(board.Config(), Board.Id))
             {
                 NetworkTests.Connected(app, board);
+                int errors = App.Log().Split('\n').Count(l => l.Contains("发送信号条Err"));
                 ShowChart chart = Open<ShowChart>(app, "btn_ShowChart", "_ShowChart");
                 board.WaitFor("<- tcp 555A 4D 00");
                 Func<int> points = () => (int)chart.Invoke(new Func<int>(() => App.Of<RollingPointPairList>(chart, "list1").Count));
@@ -72,6 +85,8 @@ namespace WinCAB58.Tests
                 On(chart, chart.Close);
                 board.WaitFor("<- tcp 555A 4D 03", 2);
                 App.Wait(() => !chart.Visible, "the chart to close");
+                // Each chart command went out, and none is logged as failed.
+                Assert.Equal(errors, App.Log().Split('\n').Count(l => l.Contains("发送信号条Err")));
             }
         }
 
