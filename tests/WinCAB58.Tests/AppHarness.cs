@@ -186,10 +186,24 @@ namespace WinCAB58.Tests
             {
                 string s;
                 Ui(() => TcpModel.Close(out s));
-                Post(() => Form.Close());
             }
             catch (Exception) { }
-            _ended.WaitOne(10000);
+            // A dialog or message box a test left open would keep the main window from closing.
+            for (int i = 0; i < 10 && !_ended.WaitOne(0); i++)
+            {
+                try
+                {
+                    Post(() =>
+                    {
+                        var open = new List<Form>();
+                        foreach (Form f in Application.OpenForms) open.Add(f);
+                        open.Reverse();
+                        foreach (Form f in open) f.Close();
+                    });
+                }
+                catch (Exception) { }
+                _ended.WaitOne(1000);
+            }
         }
     }
 }

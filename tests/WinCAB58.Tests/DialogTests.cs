@@ -52,6 +52,7 @@ namespace WinCAB58.Tests
                 board.WaitFor("<- tcp 555A 4E 03");
                 Assert.Equal("LAN2_LED Failed！", App.Message(8000));
                 On(alter, alter.Close);
+                App.Wait(() => !alter.Visible, "the dialog to close");
             }
         }
 

@@ -8,7 +8,7 @@ namespace WinCAB58.Tests
     public class NetworkTests
     {
         /// <summary>Connects and waits for the read-all to end, up to its last send (the coil stream).</summary>
-        public static void Connected(App app, Board board)
+        internal static void Connected(App app, Board board)
         {
             int streams = board.Count("<- tcp 555A DD 01");
             app.Click("btn_Conn");
