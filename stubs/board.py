@@ -38,21 +38,23 @@ DEFAULTS = {
 VERSION = 0x23  # high nibble major, low nibble minor: 2.3
 
 
-def pack(header, cmd, data):
-    body = bytes([cmd]) if header == HDR_AM else cmd.to_bytes(2, "big")
-    body += bytes(data)
+def checksum(body):
+    """The two check bytes: the 8-bit sum and the XOR of the bytes."""
     x = 0
     for b in body:
         x ^= b
-    body += bytes([sum(body) & 0xFF, x])
+    return bytes([sum(body) & 0xFF, x])
+
+
+def pack(header, cmd, data):
+    body = bytes([cmd]) if header == HDR_AM else cmd.to_bytes(2, "big")
+    body += bytes(data)
+    body += checksum(body)
     return header.to_bytes(2, "big") + len(body).to_bytes(2, "big") + body
 
 
 def check(body):
-    x = 0
-    for b in body[:-2]:
-        x ^= b
-    return len(body) >= 3 and sum(body[:-2]) & 0xFF == body[-2] and x == body[-1]
+    return len(body) >= 3 and checksum(body[:-2]) == body[-2:]
 
 
 class Parser:

@@ -195,10 +195,7 @@ namespace WinCAB58.Tests
                 {
                     Post(() =>
                     {
-                        var open = new List<Form>();
-                        foreach (Form f in Application.OpenForms) open.Add(f);
-                        open.Reverse();
-                        foreach (Form f in open) f.Close();
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close();
                     });
                 }
                 catch (Exception) { }
