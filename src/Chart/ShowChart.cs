@@ -499,8 +499,8 @@ namespace WinCAB58.Chart
                         this.SetData(nPackCount, nPackageIdx, _rcvClient);
                         System.Threading.Thread.Sleep(5);
                     }
-                    else
-                        System.Threading.Thread.Sleep(100);
+                    else // Waits with the lock released, so the receive thread can add packets.
+                        System.Threading.Monitor.Wait(LiBxt, 100);
                 }
             }
         }
