@@ -13,6 +13,7 @@ Standard input: `alarm 1` / `alarm 2` send 0xA1 / 0xA2, `heartbeat` sends 0x7F7F
 line is printed for each frame got and sent.
 """
 import argparse
+import atexit
 import glob
 import math
 import os
@@ -251,6 +252,7 @@ def main():
     tty.setraw(slave)
     link_name = free_tty() if args.tty == "auto" else args.tty
     os.symlink(os.ttyname(slave), link_name)
+    atexit.register(os.unlink, link_name)
     serial = Link("tty", lambda b: os.write(master, b), lambda: None)
     threading.Thread(target=board.serve, args=(serial, lambda: os.read(master, 4096)), daemon=True).start()
 
@@ -289,8 +291,6 @@ def main():
         threading.Event().wait()
     except KeyboardInterrupt:
         pass
-    finally:
-        os.unlink(link_name)
 
 
 if __name__ == "__main__":
