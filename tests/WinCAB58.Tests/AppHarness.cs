@@ -29,12 +29,13 @@ namespace WinCAB58.Tests
 
         public frmCab58 Form;
         private readonly ManualResetEvent _ended = new ManualResetEvent(false);
+        private readonly SynchronizationContext _ui;
 
         // One UI thread runs each start in turn, as the program has one: Mono's WinForms keeps
         // process-wide state (the synchronization context's target) on the first UI thread.
         private static readonly System.Collections.Concurrent.BlockingCollection<Action> Starts =
             new System.Collections.Concurrent.BlockingCollection<Action>();
-        private static readonly Thread UiThread = StartUiThread();
+        public static readonly Thread UiThread = StartUiThread();
 
         private static Thread StartUiThread()
         {
@@ -65,6 +66,7 @@ namespace WinCAB58.Tests
                 finally { _ended.Set(); }
             });
             Wait(() => { Form = (frmCab58)fm.GetValue(null); return Form != null && Form.IsHandleCreated; }, "form created");
+            _ui = Ui(() => SynchronizationContext.Current);
         }
 
         public static App Start(Dictionary<string, string> settings = null, params string[] args)
@@ -151,7 +153,9 @@ namespace WinCAB58.Tests
                 catch (InvalidOperationException) { }
                 return false;
             }, "a message box", ms);
-            Thread.Sleep(100);
+            // Waits until the UI thread has left MessageBox.Show, that is, the handler that showed
+            // the box has gone on and returned.
+            Wait(() => !(bool)Application.OpenForms[0].Invoke(new Func<bool>(() => new System.Diagnostics.StackTrace().ToString().Contains("MessageBox"))), "the handler to return");
             return text;
         }
 
@@ -188,17 +192,17 @@ namespace WinCAB58.Tests
                 Ui(() => TcpModel.Close(out s));
             }
             catch (Exception) { }
-            // A dialog or message box a test left open would keep the main window from closing.
+            // A dialog or message box a test left open would keep the main window from closing;
+            // the top one is closed first, so that its modal loop ends before the main window closes.
             for (int i = 0; i < 10 && !_ended.WaitOne(0); i++)
             {
                 try
                 {
-                    Post(() =>
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close();
-                    });
+                    Post(() => Application.OpenForms.Cast<Form>().Last().Close());
                 }
-                catch (Exception) { }
+                // Under Mono, a main window closed after a message box in its Load can leave
+                // Application.Run looping without a window.
+                catch (InvalidOperationException) { _ui.Post(_ => Application.ExitThread(), null); }
                 _ended.WaitOne(1000);
             }
         }

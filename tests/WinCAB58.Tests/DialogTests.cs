@@ -37,14 +37,17 @@ namespace WinCAB58.Tests
 
                 board.Send("silent");
                 board.WaitFor("silent");
-                // An answer that the receive path hands on while the send is still pausing.
+                // An answer that the receive path hands on while the send is still pausing (the UI
+                // thread asleep after SendAlter has disabled the buttons).
                 byte[] answer;
                 WinCAB58.UnicomMode.AMPduHandler.PackAMCmd_Short(out answer, 0x4E, 2);
-                On(alter, () =>
+                new System.Threading.Thread(() =>
                 {
-                    new System.Threading.Thread(() => { System.Threading.Thread.Sleep(10); frmCab58._Handler.HandleData(answer); }).Start();
-                    App.Of<Button>(alter, "button_Alter2").PerformClick();
-                });
+                    System.Threading.SpinWait.SpinUntil(() => !App.Of<Button>(alter, "button_Alter2").Enabled, 8000);
+                    System.Threading.SpinWait.SpinUntil(() => (App.UiThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0, 2000);
+                    frmCab58._Handler.HandleData(answer);
+                }).Start();
+                On(alter, () => App.Of<Button>(alter, "button_Alter2").PerformClick());
                 board.WaitFor("<- tcp 555A 4E 02");
                 Assert.Equal("MasterBuzzer Success！", App.Message());
 
