@@ -87,9 +87,10 @@ namespace WinCAB58.Tests
             config.Save();
         }
 
-        public static string ReadConfig(string key)
+        /// <summary>Reads a saved setting on the UI thread, which is the one that saves them.</summary>
+        public string ReadConfig(string key)
         {
-            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key].Value;
+            return Ui(() => ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key].Value);
         }
 
         /// <summary>Waits for frmCab58_Load to run to its end (its timer setup is near the end).</summary>

@@ -25,7 +25,7 @@ namespace WinCAB58.Tests
                 app.Click("button_Single");
                 board.WaitFor("<- tcp 555A BB 00");
                 App.Wait(() => shown() == "0/0", "the signal bar to be zeroed");
-                App.Wait(() => app.Ui(() => App.ReadConfig("ShowSingle")) == "false", "ShowSingle saved as false");
+                App.Wait(() => app.ReadConfig("ShowSingle") == "false", "ShowSingle saved as false");
                 int frames = board.Count("-> tcp 555A B1");
                 Thread.Sleep(1500);
                 Assert.Equal(frames, board.Count("-> tcp 555A B1"));
@@ -33,7 +33,7 @@ namespace WinCAB58.Tests
 
                 app.Click("button_Single");
                 board.WaitFor("<- tcp 555A BB 01", 2);
-                App.Wait(() => app.Ui(() => App.ReadConfig("ShowSingle")) == "true", "ShowSingle saved as true");
+                App.Wait(() => app.ReadConfig("ShowSingle") == "true", "ShowSingle saved as true");
                 App.Wait(() => shown() != "0/0", "the signal to refresh again");
             }
         }
@@ -53,10 +53,10 @@ namespace WinCAB58.Tests
                 app.Click("button_Power");
                 board.WaitFor("<- tcp 555A DD 00");
                 App.Wait(() => shown() == "0/0", "the coil bar to be zeroed");
-                App.Wait(() => app.Ui(() => App.ReadConfig("ShowPower")) == "false", "ShowPower saved as false");
+                App.Wait(() => app.ReadConfig("ShowPower") == "false", "ShowPower saved as false");
                 app.Click("button_Power");
                 board.WaitFor("<- tcp 555A DD 01", 2);
-                App.Wait(() => app.Ui(() => App.ReadConfig("ShowPower")) == "true", "ShowPower saved as true");
+                App.Wait(() => app.ReadConfig("ShowPower") == "true", "ShowPower saved as true");
             }
         }
 

@@ -62,11 +62,11 @@ namespace WinCAB58.Tests
                     Assert.Equal("Blue", app.Get<ComboBox>("cmb_BjYs").Items[0]);
                     Assert.True(app.Get<ToolStripMenuItem>("englishToolStripMenuItem").Checked);
                 });
-                Assert.Equal("en", App.ReadConfig("Talk"));
+                Assert.Equal("en", app.ReadConfig("Talk"));
 
                 app.Ui(() => app.Get<ToolStripMenuItem>("中文ToolStripMenuItem").PerformClick());
                 app.Ui(() => Assert.Equal("连接选项", app.Get<GroupBox>("groupBox1").Text));
-                Assert.Equal("cn", App.ReadConfig("Talk"));
+                Assert.Equal("cn", app.ReadConfig("Talk"));
             }
         }
     }
