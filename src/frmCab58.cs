@@ -1592,6 +1592,7 @@ namespace WinCAB58
         //离开输入框执行
         private void txt_DevID_KeyDown(object sender, KeyEventArgs e)
         {
+            ConfigParam.DevID = "";
         }
         #endregion
         #region 定时Tick事件

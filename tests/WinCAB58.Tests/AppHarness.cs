@@ -132,6 +132,20 @@ namespace WinCAB58.Tests
             Post(() => Get<Button>(button).PerformClick());
         }
 
+        /// <summary>Types digits at the end of a box as the keyboard does: each key's down, char and up messages.</summary>
+        public void Type(string box, string digits)
+        {
+            Ui(() =>
+            {
+                TextBox b = Get<TextBox>(box);
+                b.Select(b.TextLength, 0);
+                MethodInfo wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (char c in digits)
+                    foreach (int msg in new[] { 0x100, 0x102, 0x101 }) // WM_KEYDOWN, WM_CHAR, WM_KEYUP
+                        wndProc.Invoke(b, new object[] { System.Windows.Forms.Message.Create(b.Handle, msg, (IntPtr)c, IntPtr.Zero) });
+            });
+        }
+
         /// <summary>Waits for a message box, presses the button named (else closes it) and returns its text.</summary>
         public static string Message(int ms = 8000, string press = null)
         {

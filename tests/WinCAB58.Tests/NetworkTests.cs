@@ -67,17 +67,21 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void MalformedChipIdIsRefusedAndNothingIsSent()
+        public void J3_ChipIdTypedAfterAMalformedOneIsTaken()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config("en")))
             {
                 app.Ui(() => app.Get<RadioButton>("radNet").Checked = true);
-                app.Ui(() => app.Get<TextBox>("txt_DevID").Text = "20261301");
+                app.Type("txt_DevID", Board.Id.Substring(0, 10));
                 app.Click("btn_Conn");
                 Assert.Equal("Chip ID Err.", App.Message());
                 Assert.Equal(0, board.Count("<- tcp"));
                 Assert.Null(TcpModel.NetClient);
+                app.Type("txt_DevID", Board.Id.Substring(10));
+                app.Click("btn_Conn");
+                board.WaitFor("<- tcp 7F7F 0D01 01 07 EA 0C 01 00 3A");
+                App.Wait(() => app.Ui(() => app.Form.labelConState.Text) == "Lower computer is connected", "connected");
             }
         }
 
