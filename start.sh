@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
 # Starts the board stand-in (stubs/board.py), then WinCAB58 with the pty preload library
 # (stubs/ptyserial.c). A chip ID given here goes to the program as its first argument; ending the
-# program ends the stand-in. The stand-in reads its commands (alarm 1, alarm 2, heartbeat, drop, silent)
-# from this terminal. Under Xvfb: xvfb-run -a ./start.sh [chip ID]
+# program ends the stand-in. The stand-in reads its commands (alarm 1, alarm 2, heartbeat, drop, silent,
+# unplug) from this terminal. Under Xvfb: xvfb-run -a ./start.sh [chip ID]
 set -eu
 here=$(cd "$(dirname "$0")" && pwd)
 exe="$here/bin/Debug/net48"

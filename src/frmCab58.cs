@@ -68,11 +68,16 @@ namespace WinCAB58
         /// </summary>
         private class ResetLock
         {
-            public void Reset(bool b)
+            /// <summary>
+            /// Sets the flag and returns the value it had, in one locked step.
+            /// </summary>
+            public bool Reset(bool b)
             {
                 lock (this)
                 {
+                    bool bOld = bReset;
                     bReset = b;
+                    return bOld;
                 }
             }
 
@@ -1290,9 +1295,8 @@ namespace WinCAB58
                 #region 恢复出厂后若尚未收到复位应答，则重新读取全部状态
                 // Reaching this point with the flag still false means no reset reply arrived
                 // during the wait.
-                if (!bReset.IsReset())
+                if (!bReset.Reset(true))
                 {
-                    bReset.Reset(true);
                     CmdStateMap.ResetCmdState();
                     timer1.Start();
                     SendQueryCmd();
@@ -1338,8 +1342,9 @@ namespace WinCAB58
                     try
                     {
                         S_Bar = false;
-                        // The serial write is retried until it succeeds. The 10 ms pause after
-                        // success spaces this frame from the next command.
+                        // One serial write; a failed one is logged, and timer1 sends the query
+                        // again at its next tick. The 10 ms pause after success spaces this frame
+                        // from the next command.
                         while (true)
                         {
                             if (Serial.Write(WrByte, out val))
@@ -1352,6 +1357,7 @@ namespace WinCAB58
                             else
                             {
                                 Loger.Text((Exception)null, "发送Err：" + val);
+                                break;
                             }
                         }
                     }
@@ -2389,7 +2395,7 @@ namespace WinCAB58
                 }
                 else
                 {
-                    _nMarginHight = this.ClientSize.Height - (this.groupBox1.Location.Y + this.groupBox2.Height);
+                    _nMarginHight = this.ClientSize.Height - (this.groupBox1.Location.Y + this.groupBox1.Height);
                     _nMarginWidth = this.ClientSize.Width - (this.groupBox1.Location.X + this.groupBox1.Width);
                 }
                 _bFirstChangeSize = false;
@@ -2530,13 +2536,13 @@ namespace WinCAB58
                 case 0x4F:
                     Console.WriteLine("handle PDU_AMS_RESET_REP \r\n");
                     // The reset reply and the end of the factory-restore wait both start a full
-                    // re-read. The ResetLock flag lets only the first of the two start it, so the
-                    // query cycle is not restarted twice.
-                    if (!bReset.IsReset())
+                    // re-read. The ResetLock flag, checked and set in one step, lets only the first
+                    // of the two start it, so the query cycle is not restarted twice. timer1 is
+                    // started on the window's thread, whose message loop makes it tick.
+                    if (!bReset.Reset(true))
                     {
-                        bReset.Reset(true);
                         CmdStateMap.ResetCmdState();
-                        timer1.Start();
+                        this.BeginInvoke(new Action(timer1.Start));
                         SendQueryCmd();
                     }
                     break;

@@ -9,8 +9,9 @@ body length, then the body: command, data, the 8-bit sum and the XOR of the body
 them. A frame that fails these checks is ignored.
 
 Standard input: `alarm 1` / `alarm 2` send 0xA1 / 0xA2, `heartbeat` sends 0x7F7F 0x0D03,
-`drop` closes the TCP connections, `silent` stops (and, again, resumes) answering. One decoded
-line is printed for each frame got and sent.
+`drop` closes the TCP connections, `silent` stops (and, again, resumes) answering, `unplug`
+closes the pty's master side, as when the serial adapter is pulled out. One decoded line is
+printed for each frame got and sent.
 """
 import argparse
 import atexit
@@ -18,6 +19,7 @@ import glob
 import math
 import os
 import random
+import select
 import signal
 import socket
 import sys
@@ -254,7 +256,17 @@ def main():
     os.symlink(os.ttyname(slave), link_name)
     atexit.register(os.unlink, link_name)
     serial = Link("tty", lambda b: os.write(master, b), lambda: None)
-    threading.Thread(target=board.serve, args=(serial, lambda: os.read(master, 4096)), daemon=True).start()
+    unplugged = threading.Event()
+
+    def read_tty():
+        # Waits in short steps, so that an unplug is seen; the master side is closed after it.
+        while not unplugged.is_set():
+            if select.select([master], [], [], 0.2)[0]:
+                return os.read(master, 4096)
+        os.close(master)
+        return b""
+
+    threading.Thread(target=board.serve, args=(serial, read_tty), daemon=True).start()
 
     srv = socket.socket()
     srv.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
@@ -285,8 +297,11 @@ def main():
             elif words == ["silent"]:
                 board.silent = not board.silent
                 log("silent" if board.silent else "answering")
+            elif words == ["unplug"]:
+                unplugged.set()
+                log("unplugged the serial line")
             elif words:
-                log("commands: alarm 1 | alarm 2 | heartbeat | drop | silent")
+                log("commands: alarm 1 | alarm 2 | heartbeat | drop | silent | unplug")
         # Without a terminal (stdin at its end) it serves until it is stopped.
         threading.Event().wait()
     except KeyboardInterrupt:

@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,6 +29,23 @@ namespace WinCAB58.Tests
                 app.Click("btn_Conn");
                 App.Wait(() => app.Ui(() => app.Get<Button>("btn_Conn").Text) == "Connect", "the disconnect");
                 Assert.Null(app.Ui(() => app.Get<SingSerial>("Serial")));
+
+                // The adapter pulled out: a read-all query whose write fails is logged, and the
+                // query returns for timer1 to send it again (it is stopped here, so that it is
+                // this one thread that sends).
+                app.Click("btn_Conn");
+                board.WaitFor("<- tty 555A CC", 2);
+                app.Ui(() => app.Get<System.Windows.Forms.Timer>("timer1").Stop());
+                board.Send("unplug");
+                board.WaitFor("unplugged");
+                Thread.Sleep(500);
+                int failed = App.Log().Split('\n').Count(l => l.Contains("发送Err"));
+                var query = new Thread(() => typeof(frmCab58).GetMethod("SendQueryCmd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, null));
+                query.Start();
+                bool returned = query.Join(3000);
+                if (!returned) query.Abort();
+                Assert.True(returned, "the query returns");
+                Assert.True(App.Log().Split('\n').Count(l => l.Contains("发送Err")) > failed);
             }
         }
     }
