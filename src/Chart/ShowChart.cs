@@ -52,15 +52,16 @@ namespace WinCAB58.Chart
         private SingSerial Serial = null;
         bool bSingle = true;
 
+        private SynchronizationContext m_SyncContext = null;
+
         public ShowChart()
         {
             InitializeComponent();
+            m_SyncContext = SynchronizationContext.Current;
             // The receive window is 60 units wide when _bShort is set and 120 otherwise; it must
             // be set before ShowSendRecvLine runs below.
             _RecvLine = _bShort ? 60 : 120;
             frmCab58.s_bShowChart = true;
-            // The worker thread reaches SetData and then UpdateChart, which touch controls from
-            // off the UI thread.
             CheckForIllegalCrossThreadCalls = false;
 
             //初始数据列表
@@ -176,7 +177,7 @@ namespace WinCAB58.Chart
                     _AllData.Clear();
                     foreach (KeyValuePair<int, byte[]> kyLine in _aList)
                     {
-                        for (int i = 0; i < PACKAGE_POINT_COUNT && i < data.Length; i++)
+                        for (int i = 0; i < PACKAGE_POINT_COUNT && i + 2 < kyLine.Value.Length; i++)
                             list1.Add(kyLine.Key + i, kyLine.Value[i + 2]);
                     }
                     UpdateChart();
@@ -280,10 +281,10 @@ namespace WinCAB58.Chart
         /// </summary>
         private void SendCmdOfReadChart(bool bClose = false)
         {
-            lock (this)
+            lock (LiBxt)
             {
-                // The stop flag is set and the queue emptied under the same lock that SetData
-                // checks.
+                // The stop flag is set and the queue emptied under the lock that the worker thread
+                // and the receive thread hold while they use the queue.
                 _bStop = bClose;
                 LiBxt.Clear();
             }
@@ -324,6 +325,7 @@ namespace WinCAB58.Chart
             catch (Exception ex)
             {
                 _errMsg = ex.Message;
+                Loger.Text(null, "发送信号条Err：" + _errMsg);
             }
         }
 
@@ -349,6 +351,7 @@ namespace WinCAB58.Chart
             catch (Exception ex)
             {
                 _errMsg = ex.Message;
+                Loger.Text(null, "发送信号条Err：" + _errMsg);
             }
         }
 
@@ -483,8 +486,8 @@ namespace WinCAB58.Chart
         {
             string _errMsg = string.Empty;
             string _info = string.Empty;
-            // SetData runs while LiBxt is still locked, so producers wait while a frame is being
-            // drawn.
+            // Each packet is taken from LiBxt here and handed to SetData on the window's thread,
+            // which owns the point lists and the curves.
             while (AutoBxt_BoolRun)
             {
                 lock (LiBxt)
@@ -496,7 +499,7 @@ namespace WinCAB58.Chart
                         LiBxt.RemoveAt(0);
                         int nPackCount = _rcvClient[0];
                         int nPackageIdx = (int)_rcvClient[1];
-                        this.SetData(nPackCount, nPackageIdx, _rcvClient);
+                        m_SyncContext.Post(o => this.SetData(nPackCount, nPackageIdx, _rcvClient), null);
                         System.Threading.Thread.Sleep(5);
                     }
                     else // Waits with the lock released, so the receive thread can add packets.

@@ -71,6 +71,17 @@ namespace WinCAB58.Tests
                 board.WaitFor("<- tcp 555A 4D 00");
                 Func<int> points = () => (int)chart.Invoke(new Func<int>(() => App.Of<RollingPointPairList>(chart, "list1").Count));
                 App.Wait(() => points() == 1200, "the waveform frame");
+                // Frames are drawn on the chart's own thread: while it is busy, a whole frame that
+                // the worker takes leaves the curves alone.
+                var graph = App.Of<ZedGraphControl>(chart, "zedGraphControl1");
+                chart.Invoke(new Action(() =>
+                {
+                    CurveItem drawn = graph.GraphPane.CurveList[0];
+                    lock (ShowChart.LiBxt)
+                        for (int idx = 32; idx <= 43; idx++) ShowChart.LiBxt.Add(Package(idx, 7));
+                    System.Threading.Thread.Sleep(1000);
+                    Assert.Same(drawn, graph.GraphPane.CurveList[0]);
+                }));
 
                 On(chart, () => App.Of<RadioButton>(chart, "myRadmyRadLOOP2").Checked = true);
                 board.WaitFor("<- tcp 555A 4D 01");
@@ -123,6 +134,10 @@ namespace WinCAB58.Tests
                     // Package 38 missing: the frame is dropped and the last one stays.
                     for (int idx = 32; idx <= 43; idx++) if (idx != 38) chart.SetData(12, idx, Package(idx, 50));
                     Assert.Equal(35, list[300].Y);
+
+                    // A short package gives the samples it holds.
+                    for (int idx = 32; idx <= 43; idx++) chart.SetData(12, idx, idx == 35 ? Package(idx, 9).Take(62).ToArray() : Package(idx, 9));
+                    Assert.Equal(1160, list.Count);
                     chart.Dispose();
                     frmCab58.s_bShowChart = false;
                 });
