@@ -722,14 +722,15 @@ namespace WinCAB58.SingleProtocol
 
         public static byte[] Str16ToHexByte(string hexString)
         {
-            // Unlike the parsers above, this one throws on bad digits instead of substituting 0.
+            // Unlike the parsers above, this one throws on bad digits instead of substituting 0. A
+            // last lone digit is a byte of its own: "ABC" gives AB 0C.
             hexString = hexString.Replace(" ", "");
             if (hexString.Length % 2 != 0)
                 hexString += " ";
 
             byte[] returnBytes = new byte[hexString.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
-                returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2), 16);
+                returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2).Trim(), 16);
             return returnBytes;
         }
 

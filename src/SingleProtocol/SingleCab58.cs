@@ -220,15 +220,16 @@ namespace WinCAB58.SingleProtocol
                 checkSum = new byte[2];
                 checkSum[0] = (byte)(ReByte[0] + ReByte[1] + ReByte[2] + ReByte[3] + ReByte[4]);
                 checkSum[1] = (byte)(ReByte[0] ^ ReByte[1] ^ ReByte[2] ^ ReByte[3] ^ ReByte[4]);
-                // A checksum mismatch only sets BakStr; the method still returns true with BakVal
-                // filled, so callers must check BakStr as well as the return value.
+                // A checksum mismatch returns false, with BakVal left at -1.
                 if (ReByte[5] != checkSum[0])
                 {
                     BakStr = "验证值高位错误";
+                    return false;
                 }
                 if (ReByte[6] != checkSum[1])
                 {
                     BakStr = "验证值低位错误";
+                    return false;
                 }
                 #endregion
 
@@ -265,24 +266,26 @@ namespace WinCAB58.SingleProtocol
                 return false;
             }
             // Byte 2 of the caller's array is overwritten with the parsed action before the
-            // checksum; if parsing fails, TryParse leaves it 0 and processing continues.
+            // checksum; if parsing fails, false is returned.
             if (Byte.TryParse(BakAction, out ReByte[2]) == false)
             {
                 BakStr = "命令字转换错误";
+                return false;
             }
             byte[] checkSum = new byte[2];
             checkSum = new byte[2];
             checkSum[0] = (byte)(ReByte[0] + ReByte[1] + ReByte[2] + ReByte[3] + ReByte[4]);
             checkSum[1] = (byte)(ReByte[0] ^ ReByte[1] ^ ReByte[2] ^ ReByte[3] ^ ReByte[4]);
-            // As in the other overload, a mismatch is reported only through BakStr while the
-            // method returns true.
+            // As in the other overload, a mismatch returns false.
             if (ReByte[5] != checkSum[0])
             {
                 BakStr = "验证值高位错误";
+                return false;
             }
             if (ReByte[6] != checkSum[1])
             {
                 BakStr = "验证值低位错误";
+                return false;
             }
             checkSum = new byte[2];
             checkSum[0] = ReByte[3];

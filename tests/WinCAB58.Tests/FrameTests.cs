@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using WinCAB58.SingleProtocol;
 using WinCAB58.UnicomMode;
 using Xunit;
 
@@ -50,6 +51,46 @@ namespace WinCAB58.Tests
             Assert.Single(r.Frames);
             r.HandleData(b.Skip(6).Concat(c).ToArray());
             Assert.Equal(new byte[] { 0x40, 0x50, 0x49 }, r.Frames.Select(f => f[0]).ToArray());
+        }
+
+        [Fact]
+        public void LongFrameSplitOverReadsIsKeptAndGarbageIsNot()
+        {
+            var r = new Recorder();
+            // A 1100-byte body (bodies of 100 bytes or more carry no check), its first 1050 bytes
+            // in one read.
+            byte[] frame = new byte[] { 0x55, 0x5A, 0x04, 0x4C }.Concat(Enumerable.Repeat((byte)0x4D, 1100)).ToArray();
+            r.HandleData(frame.Take(1050).ToArray());
+            Assert.Empty(r.Frames);
+            r.HandleData(frame.Skip(1050).ToArray());
+            Assert.Equal(1100, Assert.Single(r.Frames).Length);
+            // 3000 bytes without a header are cut down, and the frame after them is found.
+            r.HandleData(new byte[3000]);
+            r.HandleData(Frame(0x40, 1));
+            Assert.Equal(2, r.Frames.Count);
+        }
+
+        [Fact]
+        public void SevenByteValueFrameIsRefusedOnABadCheck()
+        {
+            // head, reply, action, value 0x012C, sum, XOR; the check covers the action with its
+            // two hex digits swapped (0x14 is checked as 0x41)
+            byte[] f = { 0x55, 0x5A, 0x14, 0x01, 0x2C, 0, 0 };
+            f[5] = unchecked((byte)(0x55 + 0x5A + 0x41 + 0x01 + 0x2C));
+            f[6] = (byte)(0x55 ^ 0x5A ^ 0x41 ^ 0x01 ^ 0x2C);
+            int val;
+            string msg;
+            byte[] bad = (byte[])f.Clone();
+            bad[5]++;
+            Assert.True(SingleCab58.ReadByteVal((byte[])f.Clone(), 0x55, 0x5A, out val, out msg));
+            Assert.Equal(300, val);
+            Assert.False(SingleCab58.ReadByteVal(bad, 0x55, 0x5A, out val, out msg));
+            Assert.Equal(-1, val);
+            // The other form takes the action as a number: 65 is 0x41.
+            Assert.True(SingleCab58.ReadByteVal((byte[])f.Clone(), "65", out val, out msg));
+            Assert.Equal(300, val);
+            Assert.False(SingleCab58.ReadByteVal((byte[])f.Clone(), "66", out val, out msg));
+            Assert.Equal(-1, val);
         }
 
         [Fact]

@@ -197,10 +197,11 @@ namespace BRARITOR.transfer
                     }
                     else//未找到header 未剩余长度不足
                     {
-                        // Without a complete frame the tail is kept for the next call, but halved
-                        // until it is under 1024 bytes so a stream of garbage cannot grow it
-                        // without bound.
-                        while (nTotal >= 1024)
+                        // Without a complete frame the tail is kept for the next call. A tail
+                        // that holds no header is halved until it is under 1024 bytes, so a
+                        // stream of garbage cannot grow it without bound; a frame still arriving
+                        // is kept whole.
+                        while (nTotal >= 1024 && FindHeader(pTotalData, nPos, ref nHeader) < 0)
 
                         {
                             nPos += nTotal / 2;
@@ -214,8 +215,8 @@ namespace BRARITOR.transfer
 
             if (nTotal > 0)
             {
-                // The kept tail must fit in _PduBuf; the length cap above only applies on the
-                // no-header path.
+                // The kept tail must fit in _PduBuf, which grows for a long frame.
+                if (nTotal > _PduBuf.Length) ResizeBuffer(nTotal);
                 Buffer.BlockCopy(pTotalData, nPos, _PduBuf, 0, nTotal);
             }
 
