@@ -70,7 +70,8 @@ namespace WinCAB58
         {
             try
             {
-                if (S != null) S.Open();
+                if (S == null) return false;
+                S.Open();
                 return true;
             }
             catch (Exception e)
@@ -129,14 +130,15 @@ namespace WinCAB58
             BakStr = String.Empty;
             try
             {
-                // The length is read outside the lock, so bytes appended by the receive handler
-                // before the copy are lost when Buf is set to null.
+                // The length is read again under the lock, so bytes that the receive handler
+                // appended after this first check are copied too before Buf is set to null.
                 int count = (Buf == null) ? 0 : Buf.Length;
                 if (count > 0)
                 {
-                    ReByte = new byte[count];
                     lock (LockBuf)
                     {
+                        count = Buf.Length;
+                        ReByte = new byte[count];
                         Array.Copy(Buf, ReByte, count);
                         // Clearing Buf hands ownership of the collected bytes to the caller; the
                         // next read returns only bytes that arrive later.
@@ -255,6 +257,8 @@ namespace WinCAB58
                 int rc = S.Read(_Buf, 0, _Buf.Length);
                 if (rc > 0)
                 {
+                    // Only the rc bytes read are kept.
+                    if (rc < _Buf.Length) Array.Resize(ref _Buf, rc);
                     lock (LockBuf)
                     {
                         OperByte(_Buf, ref Buf, out BakStr);

@@ -164,8 +164,9 @@ namespace WinCAB58.UnicomMode
             {
                 StrBak = string.Format("{0:HH:mm:ss}->{1}", DateTime.Now, ex.Message);
                 Loger.Text(null, StrBak);
+                return false;
             }
-            // There is a 30 ms pause after every send attempt, including one that threw.
+            // There is a 30 ms pause after every send.
             Thread.Sleep(30);
             return true;
         }
@@ -186,6 +187,7 @@ namespace WinCAB58.UnicomMode
             catch (Exception ex)
             {
                 Loger.Text(null , ex.Message);
+                NetClient.Close();
                 NetClient = null;
                 return false;
             }
@@ -197,6 +199,7 @@ namespace WinCAB58.UnicomMode
             }
             if (!ar.IsCompleted)
             {
+                NetClient.Close();
                 NetClient = null;
                 return false;
             }
@@ -217,6 +220,7 @@ namespace WinCAB58.UnicomMode
             catch (Exception ex)
             {
                 Loger.Text(null , ex.Message);
+                NetClient.Close();
                 NetClient = null;
                 return false;
             }
@@ -245,8 +249,9 @@ namespace WinCAB58.UnicomMode
                 // the stream it was started on.
                 client.GetStream().EndWrite(ar);
             }
-            catch (SocketException ex)
+            catch (Exception ex)
             {
+                // A broken or closed connection fails here as an I/O or disposed-object error.
                 Loger.Text(null, "写数据网络异常：" + ex.Message);
             }
         }
@@ -323,14 +328,15 @@ namespace WinCAB58.UnicomMode
             {
                 recv = 0;
             }
-            // Zero bytes means the remote side closed. NetClient is cleared so the next Client
-            // call reconnects.
+            // Zero bytes means the remote side closed. Its client is closed, and NetClient is
+            // cleared so the next Client call reconnects.
             if (recv == 0)
             {
                 if (NetClient != null)
                 {
                     lock (NetClient)
                     {
+                        clientState.Client.Close();
                         NetClient = null;
                         RaiseClientDisconnected(clientState.Client);
                     }
@@ -485,7 +491,8 @@ namespace WinCAB58.UnicomMode
                             Loger.Text(null, "接收：-->" + StrBak);                            
                         }
                     }                   
-                    if (ListenByt != null)
+                    // A command is taken only once its 145 bytes are all in the buffer.
+                    if (ListenByt != null && ListenByt.Length >= 145)
                     {
                         byte[] bCommand = null;
                         ABase.OperByte(145, out bCommand, ListenByt, out StrBak);
@@ -493,9 +500,11 @@ namespace WinCAB58.UnicomMode
                         ABase.ByteToString(bCommand, out sCommand);
 
                         // The marker must occur after the start of the text; an index of 0 takes
-                        // the else branch.
-                        if (sCommand.IndexOf("<ComCount>7</ComCount>") > 0)
+                        // the else branch. Both a command (7) and the refusal (-1) enter.
+                        if (sCommand.IndexOf("<ComCount>7</ComCount>") > 0 || sCommand.IndexOf("<ComCount>-1</ComCount>") > 0)
                         {
+                            // The command's bytes leave the buffer, so it is handled once.
+                            ABase.OperByte(145, ref ListenByt, out StrBak);
                             SoftAgreement soft = XmlUtil.DeserializeObj<SoftAgreement>(sCommand);
                             // -1 means another upper computer of the same type is already
                             // connected, so the application exits.

@@ -1,4 +1,7 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using WinCAB58.UnicomMode;
 using Xunit;
@@ -97,6 +100,24 @@ namespace WinCAB58.Tests
                 Assert.Equal("Lower computer is disconnected", app.Ui(() => app.Form.labelConState.Text));
                 Assert.Null(TcpModel.NetClient);
             }
+        }
+
+        [Fact]
+        public void FailedSendsAreReportedAndTheirErrorsCaught()
+        {
+            string s;
+            // A relay address that cannot be parsed: nothing is sent.
+            Assert.False(TcpModel.Client("127.0.0.1:9058", Board.Id, new byte[] { 0x55, 0x5A }, out s));
+            // A write on a connection that can no longer send fails as it ends, on the pool thread.
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            var client = new TcpClient();
+            client.Connect(IPAddress.Loopback, ((IPEndPoint)server.LocalEndpoint).Port);
+            client.Client.Shutdown(SocketShutdown.Send);
+            IAsyncResult ar = client.GetStream().BeginWrite(new byte[] { 0x55 }, 0, 1, null, client);
+            typeof(TcpModel).GetMethod("HandleDatagramWritten", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { ar });
+            client.Close();
+            server.Stop();
         }
 
         [Fact]
