@@ -30,7 +30,8 @@ namespace WinCAB58.Business
         public static object Deserialize(Type type, string xml,out string BakStr)
         {
             BakStr = string.Empty;
-            xml = xml.Replace("&", "&#38;");
+            // A bare & is escaped; one that already starts an entity stays as it is.
+            xml = System.Text.RegularExpressions.Regex.Replace(xml, "&(?!(#[0-9]+|#x[0-9a-fA-F]+|[A-Za-z][A-Za-z0-9]*);)", "&#38;");
             try
             {
                 using (StringReader sr = new StringReader(xml))
@@ -41,7 +42,7 @@ namespace WinCAB58.Business
             }
             catch (Exception e)
             {
-                BakStr = e.InnerException.Message;
+                BakStr = (e.InnerException ?? e).Message;
                 return null;
             }
         }
@@ -133,7 +134,10 @@ namespace WinCAB58.Business
                 //添加序列化对象的方法
                 XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
                 ns.Add("","");
-                xmlSerializer.Serialize(sw, t, ns);
+                // The settings leave out the XML declaration.
+                XmlWriter xw = XmlWriter.Create(sw, settings);
+                xmlSerializer.Serialize(xw, t, ns);
+                xw.Flush();
                 return sw.ToString();
             }
             else

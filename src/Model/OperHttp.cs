@@ -29,14 +29,17 @@ namespace WinCAB58.Model
             // once the stream is closed.
             myStreamWriter.Close();
 
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            Stream myResponseStream = response.GetResponseStream();
-            StreamReader myStreamReader = new StreamReader(myResponseStream, Encoding.GetEncoding("utf-8"));
-            string retString = myStreamReader.ReadToEnd();
-            myStreamReader.Close();
-            myResponseStream.Close();
+            // The response is closed also when reading it throws, so the connection is released.
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            {
+                Stream myResponseStream = response.GetResponseStream();
+                StreamReader myStreamReader = new StreamReader(myResponseStream, Encoding.GetEncoding("utf-8"));
+                string retString = myStreamReader.ReadToEnd();
+                myStreamReader.Close();
+                myResponseStream.Close();
 
-            return retString;
+                return retString;
+            }
         }
 
         public string HttpGet(string Url, string postDataStr)
@@ -47,14 +50,16 @@ namespace WinCAB58.Model
             request.Method = "GET";
             request.ContentType = "text/html;charset=UTF-8";
          
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            Stream myResponseStream = response.GetResponseStream();
-            StreamReader myStreamReader = new StreamReader(myResponseStream, Encoding.GetEncoding("utf-8"));
-            string retString = myStreamReader.ReadToEnd();
-            myStreamReader.Close();
-            myResponseStream.Close();
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            {
+                Stream myResponseStream = response.GetResponseStream();
+                StreamReader myStreamReader = new StreamReader(myResponseStream, Encoding.GetEncoding("utf-8"));
+                string retString = myStreamReader.ReadToEnd();
+                myStreamReader.Close();
+                myResponseStream.Close();
 
-            return retString;
+                return retString;
+            }
         }
 
         //TCP协议Http
@@ -93,15 +98,9 @@ namespace WinCAB58.Model
                     }
                     if (childSocketStream.CanRead)
                     {
-                        // Waits briefly so the reply can arrive before the single read below.
-                        Thread.Sleep(100);//确保服务器返回数据
-                        var myReadBuffer = new byte[tcpClient.ReceiveBufferSize];
-                        childSocketStream.Read(myReadBuffer, 0, tcpClient.ReceiveBufferSize);
-                        string myCompleteMessage = Encoding.UTF8.GetString(myReadBuffer);
-                        // The buffer is zero-filled, so the first NUL marks the end of the bytes
-                        // received. If the buffer is completely full, IndexOf returns -1,
-                        // Substring throws, and the catch returns false.
-                        myCompleteMessage = myCompleteMessage.Substring(0, myCompleteMessage.IndexOf('\0'));
+                        // The whole reply is read, up to the server closing the connection after
+                        // it, as HTTP/1.0 has it, however long it takes and in however many packets.
+                        string myCompleteMessage = new StreamReader(childSocketStream, Encoding.UTF8).ReadToEnd();
                         StrBak = myCompleteMessage;
                     }
                     tcpClient.Close();
@@ -110,9 +109,10 @@ namespace WinCAB58.Model
                     if (DIY)
                         return true;
                     
-                    // StrBak is both the input and the output, so on this path the raw reply is
-                    // replaced by the parsed reason.
-                    return BackXml.getXml(StrBak, out StrBak);
+                    // The XML is the body, after the blank line that ends the status line and the
+                    // headers. StrBak is both the input and the output, so on this path the raw
+                    // reply is replaced by the parsed reason.
+                    return BackXml.getXml(StrBak.Substring(StrBak.IndexOf("\r\n\r\n") + 4), out StrBak);
                 }
             }
             catch (Exception ex)
