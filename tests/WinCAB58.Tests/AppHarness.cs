@@ -181,6 +181,12 @@ namespace WinCAB58.Tests
                 .Select(f => System.IO.File.ReadAllText(f, System.Text.Encoding.Unicode)));
         }
 
+        /// <summary>How many logged lines hold part.</summary>
+        public static int Logged(string part)
+        {
+            return Log().Split('\n').Count(l => l.Contains(part));
+        }
+
         public static void Wait(Func<bool> cond, string what, int ms = 8000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);

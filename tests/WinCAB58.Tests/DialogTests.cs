@@ -66,7 +66,7 @@ namespace WinCAB58.Tests
             using (var app = App.Start(board.Config(), Board.Id))
             {
                 NetworkTests.Connected(app, board);
-                int errors = App.Log().Split('\n').Count(l => l.Contains("发送信号条Err"));
+                int errors = App.Logged("发送信号条Err");
                 ShowChart chart = Open<ShowChart>(app, "btn_ShowChart", "_ShowChart");
                 board.WaitFor("<- tcp 555A 4D 00");
                 Func<int> points = () => (int)chart.Invoke(new Func<int>(() => App.Of<RollingPointPairList>(chart, "list1").Count));
@@ -101,7 +101,7 @@ namespace WinCAB58.Tests
                 board.WaitFor("<- tcp 555A 4D 03", 2);
                 App.Wait(() => !chart.Visible, "the chart to close");
                 // Each chart command went out, and none is logged as failed.
-                Assert.Equal(errors, App.Log().Split('\n').Count(l => l.Contains("发送信号条Err")));
+                Assert.Equal(errors, App.Logged("发送信号条Err"));
             }
         }
 

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -39,13 +38,13 @@ namespace WinCAB58.Tests
                 board.Send("unplug");
                 board.WaitFor("unplugged");
                 Thread.Sleep(500);
-                int failed = App.Log().Split('\n').Count(l => l.Contains("发送Err"));
+                int failed = App.Logged("发送Err");
                 var query = new Thread(() => typeof(frmCab58).GetMethod("SendQueryCmd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, null));
                 query.Start();
                 bool returned = query.Join(3000);
                 if (!returned) query.Abort();
                 Assert.True(returned, "the query returns");
-                Assert.True(App.Log().Split('\n').Count(l => l.Contains("发送Err")) > failed);
+                Assert.True(App.Logged("发送Err") > failed);
             }
         }
     }
