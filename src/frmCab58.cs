@@ -224,12 +224,12 @@ namespace WinCAB58
             {
                 if (Talk.ToLower() == "cn")
                 {
-                    MessageBox.Show(ErrorMgr.GetErrorMsg((int)ErrorMgr.err_config_talk_cant_null, Language.CHN));
+                    MessageBox.Show(ErrorMgr.GetErrorMsg(ErrorMgr.err_config_talk_cant_null, Language.CHN));
                     return;
                 }
                 else
                 {
-                    MessageBox.Show(ErrorMgr.GetErrorMsg((int)ErrorMgr.err_config_talk_cant_null, Language.ENG));
+                    MessageBox.Show(ErrorMgr.GetErrorMsg(ErrorMgr.err_config_talk_cant_null, Language.ENG));
                     return;
                 }
             }
@@ -494,7 +494,7 @@ namespace WinCAB58
                     // attempted.
                     if (!AMTools.ParseID2short(ConfigParam.DevID, ref Plat1, ref Plat3, ref Plat4, ref Plat2))
                     {
-                        string msg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_invalid_id, _Language);
+                        string msg = ErrorMgr.GetErrorMsg(ErrorMgr.err_invalid_id, _Language);
                         MessageBox.Show(msg);
                         return;
                     }
@@ -519,7 +519,7 @@ namespace WinCAB58
                         }
                         else
                         {
-                            Loger.Text((Exception)null, BakStr);
+                            Loger.Text(null, BakStr);
                         }
                     }
                     #endregion
@@ -569,7 +569,7 @@ namespace WinCAB58
                         }
                         else
                         {
-                            Loger.Text((Exception)null, BakStr);
+                            Loger.Text(null, BakStr);
                             if (_Language == Language.CHN)
                             {
                                 MessageBox.Show("打开端口失败");
@@ -583,7 +583,7 @@ namespace WinCAB58
                     else
                     {
                         Serial = null;
-                        Loger.Text((Exception)null, BakStr);
+                        Loger.Text(null, BakStr);
                         if (_Language == Language.CHN)
                         {
                             MessageBox.Show("打开端口失败");
@@ -1338,7 +1338,7 @@ namespace WinCAB58
                 {
                     CmdStateMap.RECmd58 = new Dictionary<String, byte[]>();
                     String val = WrByte.ToHexString(0);
-                    Loger.Text((Exception)null, "发送指令：" + val);
+                    Loger.Text(null, "发送指令：" + val);
                     try
                     {
                         S_Bar = false;
@@ -1356,14 +1356,14 @@ namespace WinCAB58
                             }
                             else
                             {
-                                Loger.Text((Exception)null, "发送Err：" + val);
+                                Loger.Text(null, "发送Err：" + val);
                                 break;
                             }
                         }
                     }
                     catch (Exception ex)
                     {
-                        Loger.Text((Exception)null, "申请读取Err：" + val);
+                        Loger.Text(null, "申请读取Err：" + val);
                     }
                     S_Bar = true;
                     return true;
@@ -1671,7 +1671,7 @@ namespace WinCAB58
                 try
                 {
                     if (!Serial.Write(WrByte, out BakStr))
-                        Loger.Text((Exception)null, "发送信号条Err：" + BakStr);
+                        Loger.Text(null, "发送信号条Err：" + BakStr);
                 }
                 catch (Exception ex)
                 {
@@ -1728,7 +1728,7 @@ namespace WinCAB58
                 try
                 {
                     if (!Serial.Write(WrByte, out BakStr))
-                        Loger.Text((Exception)null, "发送信号条Err：" + BakStr);
+                        Loger.Text(null, "发送信号条Err：" + BakStr);
                 }
                 catch (Exception ex)
                 {
@@ -2044,7 +2044,7 @@ namespace WinCAB58
 
             timer1.Stop();
             timer2.Stop();
-            string msg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_unconnected, _Language);
+            string msg = ErrorMgr.GetErrorMsg(ErrorMgr.err_dev_unconnected, _Language);
             Program.s_fm.groupBox4.Enabled = false;
             Program.s_fm.groupBox3.Enabled = false;
             Program.s_fm.groupBox2.Enabled = false;
@@ -2727,19 +2727,19 @@ namespace WinCAB58
             String strMsg = "";
             if (dcs == DevCtrlState.dcs_failed)
             {
-                strMsg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_unconnected, _Language);
+                strMsg = ErrorMgr.GetErrorMsg(ErrorMgr.err_dev_unconnected, _Language);
                 Action failed = () => { timer1.Stop(); };
                 this.Invoke(failed);
             }
             else if (dcs == DevCtrlState.dcs_success)
             {
-                strMsg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_connected, _Language);
+                strMsg = ErrorMgr.GetErrorMsg(ErrorMgr.err_dev_connected, _Language);
                 Action success = () => { timer1.Start(); };
                 this.Invoke(success);
             }
             else if (dcs == DevCtrlState.dcs_offline)
             {
-                strMsg = ErrorMgr.GetErrorMsg((int)ErrorMgr.err_dev_unconnected, _Language);
+                strMsg = ErrorMgr.GetErrorMsg(ErrorMgr.err_dev_unconnected, _Language);
                 Action offline = () => { timer1.Stop(); };
                 this.Invoke(offline);
             }
@@ -3271,16 +3271,16 @@ namespace WinCAB58
             String ErrMsg = String.Empty;
             try
             {
-                Loger.Text((Exception)null, "发送数据：" + val);
+                Loger.Text(null, "发送数据：" + val);
                 if (!Serial.Write(_WrByte, out ErrMsg))
                 {
-                    Loger.Text((Exception)null, "发送Err：" + ErrMsg);
+                    Loger.Text(null, "发送Err：" + ErrMsg);
                 }
 
             }
             catch (Exception ex)
             {
-                Loger.Text((Exception)null, "发送指令[" + val + "]异常Err：" + ex.Message);
+                Loger.Text(null, "发送指令[" + val + "]异常Err：" + ex.Message);
             }
             //延迟30毫秒
             Thread.Sleep(30);

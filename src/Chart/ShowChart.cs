@@ -498,7 +498,7 @@ namespace WinCAB58.Chart
                         _rcvClient = LiBxt[0];
                         LiBxt.RemoveAt(0);
                         int nPackCount = _rcvClient[0];
-                        int nPackageIdx = (int)_rcvClient[1];
+                        int nPackageIdx = _rcvClient[1];
                         m_SyncContext.Post(o => this.SetData(nPackCount, nPackageIdx, _rcvClient), null);
                         System.Threading.Thread.Sleep(5);
                     }

@@ -17,67 +17,67 @@ namespace BRARITOR.transfer
         //
         //命令类型标识
         //
-        public const short CMD_TYPE_SHUREN = (short)0x5555;
-        public const short CMD_TYPE_AM = (short)0x555A;
-        public const short CMD_TYPE_RF1 = (short)0x55A5;
-        public const short CMD_TYPE_RF2 = (short)0x55AA;
-        public const short CMD_TYPE_RF3 = (short)0x55AC;
-        public const short CMD_TYPE_DEBUGGER = (short)0x7F7F;
+        public const short CMD_TYPE_SHUREN = 0x5555;
+        public const short CMD_TYPE_AM = 0x555A;
+        public const short CMD_TYPE_RF1 = 0x55A5;
+        public const short CMD_TYPE_RF2 = 0x55AA;
+        public const short CMD_TYPE_RF3 = 0x55AC;
+        public const short CMD_TYPE_DEBUGGER = 0x7F7F;
 
         //主机指令
         public const short PDU_GET_COUNT_PEOPLE_DATA = 0xA1;        //查询计数器的数据
 
         //AM调试器命令
-        public const short PDU_AM_DB_MAIN_AERIAL = (short)0x40;
-        public const short PDU_AM_THRESHOLD_VALUE_MAIN_AERIAL = (short)0x41;
-        public const short PDU_AM_COUNT_MAIN_AERIAL = (short)0x42;
-        public const short PDU_AM_FREQUENCY_MAIN_AERIAL = (short)0x43;
-        public const short PDU_AM_SLOPE_MAIN_AERIAL = (short)0x44;
-        public const short PDU_AM_DELAY_MAIN_AERIAL = (short)0x45;
-        public const short PDU_AM_TX_MAIN_AERIAL = (short)0x46;
-        public const short PDU_AM_SI_MAIN_AERIAL = (short)0x47;
-        public const short PDU_AM_NR_MAIN_AERIAL = (short)0x48;
-        public const short PDU_AM_WORK_MODE = (short)0x49;
-        public const short PDU_AM_PHASE_REVERSAL = (short)0x4A; //反相
-        public const short PDU_AM_PHASE_MOVE = (short)0x4B; //移相
-        public const short PDU_AM_WORNING_COLOUR = (short)0x4C;
-        public const short PDU_AM_WAVE = (short)0x4D;
-        public const short PDU_AM_WORNING_BUTTON = (short)0x4E;
-        public const short PDU_AM_RESET = (short)0x4F;
-        public const short PDU_AM_DB_AUX_AERIAL = (short)0x50;
-        public const short PDU_AM_THRESHOLD_VALUE_AUX_AERIAL = (short)0x51;
-        public const short PDU_AM_COUNT_AUX_AERIAL = (short)0x52;
-        public const short PDU_AM_FREQUENCY_AUX_AERIAL = (short)0x53;
-        public const short PDU_AM_SLOPE_AUX_AERIAL = (short)0x54;
-        public const short PDU_AM_DELAY_AUX_AERIAL = (short)0x55;
-        public const short PDU_AM_TX_AUX_AERIAL = (short)0x56;
-        public const short PDU_AM_SI_AUX_AERIAL = (short)0x57;
-        public const short PDU_AM_NR_AUX_AERIAL = (short)0x58;
-        public const short PDU_AM_WORNING_SPEED = (short)0x59;
-        public const short PDU_AM_WORNING_TIME = (short)0x5A;
-        public const short PDU_AM_LED_OPEN = (short)0x5B;
-        public const short PDU_AM_WRITE_ID = (short)0x5C;   //写ID
-        public const short PDU_AM_READ_ID = (short)0x5D;    //读ID
-        public const short PDU_AM_GET_VERSION = (short)0x5E;    //获取固件版本
-        public const short PDU_AM_POWER_PRE = (short)0x5F;    //设置功率值
-        public const short PDU_AM_RECV_TIME = (short)0x60;    //异常接受设置
-        public const short PDU_AM_QUERY_CMD = (short)0xCC;
-        public const short PDU_AM_SIGNAL_BAR = (short)0xBB;
-        public const short PDU_AM_POWER_SHOW = (short)0xDD;
+        public const short PDU_AM_DB_MAIN_AERIAL = 0x40;
+        public const short PDU_AM_THRESHOLD_VALUE_MAIN_AERIAL = 0x41;
+        public const short PDU_AM_COUNT_MAIN_AERIAL = 0x42;
+        public const short PDU_AM_FREQUENCY_MAIN_AERIAL = 0x43;
+        public const short PDU_AM_SLOPE_MAIN_AERIAL = 0x44;
+        public const short PDU_AM_DELAY_MAIN_AERIAL = 0x45;
+        public const short PDU_AM_TX_MAIN_AERIAL = 0x46;
+        public const short PDU_AM_SI_MAIN_AERIAL = 0x47;
+        public const short PDU_AM_NR_MAIN_AERIAL = 0x48;
+        public const short PDU_AM_WORK_MODE = 0x49;
+        public const short PDU_AM_PHASE_REVERSAL = 0x4A; //反相
+        public const short PDU_AM_PHASE_MOVE = 0x4B; //移相
+        public const short PDU_AM_WORNING_COLOUR = 0x4C;
+        public const short PDU_AM_WAVE = 0x4D;
+        public const short PDU_AM_WORNING_BUTTON = 0x4E;
+        public const short PDU_AM_RESET = 0x4F;
+        public const short PDU_AM_DB_AUX_AERIAL = 0x50;
+        public const short PDU_AM_THRESHOLD_VALUE_AUX_AERIAL = 0x51;
+        public const short PDU_AM_COUNT_AUX_AERIAL = 0x52;
+        public const short PDU_AM_FREQUENCY_AUX_AERIAL = 0x53;
+        public const short PDU_AM_SLOPE_AUX_AERIAL = 0x54;
+        public const short PDU_AM_DELAY_AUX_AERIAL = 0x55;
+        public const short PDU_AM_TX_AUX_AERIAL = 0x56;
+        public const short PDU_AM_SI_AUX_AERIAL = 0x57;
+        public const short PDU_AM_NR_AUX_AERIAL = 0x58;
+        public const short PDU_AM_WORNING_SPEED = 0x59;
+        public const short PDU_AM_WORNING_TIME = 0x5A;
+        public const short PDU_AM_LED_OPEN = 0x5B;
+        public const short PDU_AM_WRITE_ID = 0x5C;   //写ID
+        public const short PDU_AM_READ_ID = 0x5D;    //读ID
+        public const short PDU_AM_GET_VERSION = 0x5E;    //获取固件版本
+        public const short PDU_AM_POWER_PRE = 0x5F;    //设置功率值
+        public const short PDU_AM_RECV_TIME = 0x60;    //异常接受设置
+        public const short PDU_AM_QUERY_CMD = 0xCC;
+        public const short PDU_AM_SIGNAL_BAR = 0xBB;
+        public const short PDU_AM_POWER_SHOW = 0xDD;
         //RF调试器命令
-        public const short PDU_AMS_MS_WARNING = (short)0xA1;
-        public const short PDU_AMS_AUX_WARNING = (short)0xA2;
-        public const short PDU_AMS_MS_SIGNAL_BAR = (short)0xB1;
-        public const short PDU_AMS_MS_NOISE_BAR = (short)0xB2;
-        public const short PDU_AMS_AUX_SIGNAL_BAR = (short)0xB3;
-        public const short PDU_AMS_AUX_NOISE_BAR = (short)0xB4;
+        public const short PDU_AMS_MS_WARNING = 0xA1;
+        public const short PDU_AMS_AUX_WARNING = 0xA2;
+        public const short PDU_AMS_MS_SIGNAL_BAR = 0xB1;
+        public const short PDU_AMS_MS_NOISE_BAR = 0xB2;
+        public const short PDU_AMS_AUX_SIGNAL_BAR = 0xB3;
+        public const short PDU_AMS_AUX_NOISE_BAR = 0xB4;
 
         //4任务通用命令  CMD_TYPE_DEBUGGER
         //请求设备修改时间
-        public const short PDU_DBG_CTRL_DEVICE_REQ = (short)0x0D01;
-        public const short PDU_DBG_CTRL_DEVICE_REP = (short)0x0D02;
+        public const short PDU_DBG_CTRL_DEVICE_REQ = 0x0D01;
+        public const short PDU_DBG_CTRL_DEVICE_REP = 0x0D02;
         //心跳
-        public const short PDU_DBG_HEARTBEAT = (short)0x0D03;
+        public const short PDU_DBG_HEARTBEAT = 0x0D03;
 
         /// <summary>
         /// GetHeaderType and GetShort also return -1 on bad input, and as a short that equals the
