@@ -12,14 +12,10 @@ namespace WinCAB58
         {
             if (strID.Length != 12)
                 return false;
-            string str1 = strID.Substring(0, 4);
-            Int16.TryParse(str1, out uYear);
-            string str2 = strID.Substring(4, 2);
-            byte.TryParse(str2, out bMon);
-            string str3 = strID.Substring(6, 2);
-            byte.TryParse(str3, out bDay);
-            string str4 = strID.Substring(8, 4);
-            Int16.TryParse(str4, out uNum);
+            Int16.TryParse(strID.Substring(0, 4), out uYear);
+            byte.TryParse(strID.Substring(4, 2), out bMon);
+            byte.TryParse(strID.Substring(6, 2), out bDay);
+            Int16.TryParse(strID.Substring(8, 4), out uNum);
             if (uYear == 0 || bMon == 0 || bDay == 0) return false;
             return true;
         }

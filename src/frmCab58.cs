@@ -35,7 +35,6 @@ namespace WinCAB58
         private Brush brushMain = Brushes.LightGray;
         private Brush brushSec = Brushes.LightGray;
         private String BakStr = String.Empty;
-        private Byte[] WrByte = null;
 
         //参数Serial 波特率
         int SingleRate = 0;
@@ -1315,7 +1314,6 @@ namespace WinCAB58
         /// </summary>
         private bool SendQueryCmd()
         {
-            int len = 3;
             boolCC = true;
             CmdStateMap.RECmd58 = new Dictionary<String, byte[]>();
             Console.WriteLine("send CC cmd! \r\n");
@@ -1399,7 +1397,6 @@ namespace WinCAB58
                 MsgType = (byte)AMS_TYPEC.AMS_TYPEC_HARDWARE;
 
                 AMPduHandler.PackAMCmd_Short(out WrVerByte, MsgType, 0x00);
-                String val = WrByte.ToHexString(0);
                 if (radNet.Checked)
                 {
                     String Url = "http://" + _IP + ":" + _Prot;
@@ -1408,7 +1405,6 @@ namespace WinCAB58
                 }
                 else
                 {
-                    String va = WrByte.ToHexString(0);
                     SendDataToCom(WrVerByte);
                 }
             }
@@ -1427,7 +1423,6 @@ namespace WinCAB58
                 MsgType = (byte)AMS_TYPEC.AMS_TYPEC_FIRMWARE;
 
                 AMPduHandler.PackAMCmd_Short(out WrByte, MsgType, 0x00);
-                String val = WrByte.ToHexString(0);
                 if (radNet.Checked)
                 {
                     String Url = "http://" + _IP + ":" + _Prot;
@@ -1436,7 +1431,6 @@ namespace WinCAB58
                 }
                 else
                 {
-                    String va = WrByte.ToHexString(0);
                     SendDataToCom(WrByte);
                 }
             }

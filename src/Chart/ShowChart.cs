@@ -207,18 +207,17 @@ namespace WinCAB58.Chart
             myPane.XAxis.Scale.Min = 0;
             myPane.XAxis.Scale.Max = 1200;
 
-            LineItem myCurve2;
             if (myRadmyRadLOOP1.Checked)
             {
-                myCurve2 = myPane.AddCurve("", list1, Color.Blue, SymbolType.None);
+                myPane.AddCurve("", list1, Color.Blue, SymbolType.None);
             }
             else if (myRadmyRadLOOP2.Checked)
             {
-                myCurve2 = myPane.AddCurve("", list1, Color.DeepSkyBlue, SymbolType.None);
+                myPane.AddCurve("", list1, Color.DeepSkyBlue, SymbolType.None);
             }
             else if (myRadmyRadLOOP3.Checked)
             {
-                myCurve2 = myPane.AddCurve("", list1, Color.Green, SymbolType.None);
+                myPane.AddCurve("", list1, Color.Green, SymbolType.None);
             }
             zedGraphControl1.IsEnableHZoom = false;
             zedGraphControl1.IsEnableVZoom = false;
@@ -484,8 +483,6 @@ namespace WinCAB58.Chart
         /// <param name="message"></param>
         private void Go(object message)
         {
-            string _errMsg = string.Empty;
-            string _info = string.Empty;
             // Each packet is taken from LiBxt here and handed to SetData on the window's thread,
             // which owns the point lists and the curves.
             while (AutoBxt_BoolRun)
@@ -494,8 +491,7 @@ namespace WinCAB58.Chart
                 {
                     if (LiBxt.Count > 0)
                     {
-                        byte[] _rcvClient = null;
-                        _rcvClient = LiBxt[0];
+                        byte[] _rcvClient = LiBxt[0];
                         LiBxt.RemoveAt(0);
                         int nPackCount = _rcvClient[0];
                         int nPackageIdx = _rcvClient[1];

@@ -51,7 +51,6 @@ namespace WinCAB58.SingleProtocol
                 return false;
             }
             byte[] checkSum = new byte[2];
-            checkSum = new byte[2];
             // Checksum covers bytes 0..4: byte 5 is their sum truncated to 8 bits, byte 6 their
             // XOR. Example: 5F 55 5A 00 01 sums to 0x10F, stored as 0x0F.
             checkSum[0] = (byte)(ReByte[0] + ReByte[1] + ReByte[2] + ReByte[3] + ReByte[4]);
@@ -217,7 +216,6 @@ namespace WinCAB58.SingleProtocol
                 #endregion
                 #region 数据校验
                 byte[] checkSum = new byte[2];
-                checkSum = new byte[2];
                 checkSum[0] = (byte)(ReByte[0] + ReByte[1] + ReByte[2] + ReByte[3] + ReByte[4]);
                 checkSum[1] = (byte)(ReByte[0] ^ ReByte[1] ^ ReByte[2] ^ ReByte[3] ^ ReByte[4]);
                 // A checksum mismatch returns false, with BakVal left at -1.
@@ -273,7 +271,6 @@ namespace WinCAB58.SingleProtocol
                 return false;
             }
             byte[] checkSum = new byte[2];
-            checkSum = new byte[2];
             checkSum[0] = (byte)(ReByte[0] + ReByte[1] + ReByte[2] + ReByte[3] + ReByte[4]);
             checkSum[1] = (byte)(ReByte[0] ^ ReByte[1] ^ ReByte[2] ^ ReByte[3] ^ ReByte[4]);
             // As in the other overload, a mismatch returns false.

@@ -93,11 +93,7 @@ namespace WinCAB58.UnicomMode
         //通用的打包函数 尾部的校验和先不校验
         public static int PackCmd(out byte[] buf, short uHead, short cmd, byte[] pData)
         {
-            // nDataLen is never used; the length below reads pData.Length directly, so a null
-            // pData throws.
-            int nDataLen = 0; //数据长度
-            if (pData != null) nDataLen = pData.Length;
-
+            // The length below reads pData.Length directly, so a null pData throws.
             // Example: 7 data bytes give 6+7+2 = 15 bytes in total, and the length field holds 11.
             // Lengths above 255 are truncated, since only byte 3 is written.
             int nPduLen = (2 + 2 + 2) + pData.Length + 2;//uHead(2)+uLength(2)+标识+数据长度+校验
@@ -131,9 +127,6 @@ namespace WinCAB58.UnicomMode
 
         public static int PackCmd(out byte[] buf, short uHead, byte cmd, byte[] pData)
         {
-            int nDataLen = 0; //数据长度
-            if (pData != null) nDataLen = pData.Length;
-
             // One-byte command variant: example 7 data bytes give 5+7+2 = 14 bytes in total, with
             // 10 in the length field.
             int nPduLen = (2 + 2 + 1) + pData.Length + 2;//uHead(2)+uLength(2)+标识+数据长度+校验

@@ -233,7 +233,6 @@ namespace WinCAB58.UnicomMode
        /// <param name="ar"></param>
         private static void ConnectCallback(IAsyncResult ar)
         {
-            TcpClient tcpClient = (TcpClient)ar.AsyncState;
         }
        
         /// <summary>

@@ -161,7 +161,6 @@ namespace BRARITOR.transfer
             int nTotal = pTotalData.Length;//总的未处理字节数
             int nPos = 0;//当前正在处理的为止
             int nErrCode = 0;
-            int nPduNeedMore = 0;
 
             do
             {
