@@ -4,6 +4,7 @@ using WinCAB58.UnicomMode;
 using WinCAB58.SingleProtocol;
 using WinCAB58.Business;
 using System.Threading;
+using BRARITOR.transfer;
 
 namespace WinCAB58
 {
@@ -136,9 +137,9 @@ namespace WinCAB58
             try
             {
                 byte[] RData = null;
-                // 78 is the command code passed for every alarm test; nType selects which light or
+                // Every alarm test sends the same command code; nType selects which light or
                 // buzzer.
-                AMPduHandler.PackAMCmd_Short(out RData, 78, nType, 0);
+                AMPduHandler.PackAMCmd_Short(out RData, (byte)PduBase.PDU_AM_WORNING_BUTTON, nType, 0);
 
                 if (bNet)
                 {

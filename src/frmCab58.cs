@@ -11,6 +11,7 @@ using WinCAB58.Business;
 using WinCAB58.Chart;
 using WinCAB58.UnicomMode;
 using WinCAB58.util;
+using BRARITOR.transfer;
 
 namespace WinCAB58
 {
@@ -1323,7 +1324,7 @@ namespace WinCAB58
 
                 Byte[] WrByte = null;
                 byte MsgType = 0x00;
-                MsgType = 0xCC;
+                MsgType = (byte)PduBase.PDU_AM_QUERY_CMD;
                 AMPduHandler.PackAMCmd_Short(out WrByte, MsgType, 0x00);
                 if (radNet.Checked)
                 {
@@ -1652,7 +1653,7 @@ namespace WinCAB58
 
             byte param2 = (byte)(bShow ? 1 : 0);
             byte MsgType = 0x00;
-            MsgType = 0xBB;
+            MsgType = (byte)PduBase.PDU_AM_SIGNAL_BAR;
             AMPduHandler.PackAMCmd_Short(out WrByte, MsgType, param2);
             if (radNet.Checked)
             {
@@ -2421,7 +2422,7 @@ namespace WinCAB58
         {
             int nCur = nPos;
             int nType = 0;
-            if (nHeader == 0x7F7F)
+            if (nHeader == PduBase.CMD_TYPE_DEBUGGER)
             {
                 nType = BRARITOR.transfer.PduBase.GetShort(pData, nCur);
                 nCur += 2;
@@ -2438,70 +2439,70 @@ namespace WinCAB58
 
             switch (nType)
             {
-                case 0x40:
+                case PduBase.PDU_AM_DB_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_DB = nVal;
                     if (radMain) SingleProtocol.ABase.ShowTextBox(txtLmd, nVal.ToString());
                     break;
-                case 0x41:
+                case PduBase.PDU_AM_THRESHOLD_VALUE_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_Threshold = nVal;
                     if (radMain) SingleProtocol.ABase.ShowTextBox(textKgr, nVal.ToString());
                     break;
-                case 0x42:
+                case PduBase.PDU_AM_COUNT_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_Count = nVal;
                     if (radMain) SingleProtocol.ABase.ShowTextBox(textMz, nVal.ToString());
                     break;
-                case 0x43:
+                case PduBase.PDU_AM_FREQUENCY_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_Frequency = nVal;
                     if (radMain) SetFrequencyRange(nVal);
                     break;
-                case 0x44:
+                case PduBase.PDU_AM_SLOPE_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_Slope = nVal;
                     if (radMain) SingleProtocol.ABase.ShowTextBox(textQxd, nVal.ToString());
                     break;
-                case 0x45:
+                case PduBase.PDU_AM_DELAY_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_Delay = nVal;
                     if (radMain) SingleProtocol.ABase.ShowTextBox(textJsYc, nVal.ToString());
                     break;
-                case 0x46:
+                case PduBase.PDU_AM_TX_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_TX = nVal;
                     if (radMain) SetLauchDirection(nVal);
                     break;
-                case 0x47:
+                case PduBase.PDU_AM_SI_MAIN_AERIAL:
                     break;
-                case 0x48:
+                case PduBase.PDU_AM_NR_MAIN_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Main_NR = nVal;
                     if (radMain) SingleProtocol.ABase.ShowTextBox(txt_ZsYz, nVal.ToString());
                     break;
-                case 0x49:
+                case PduBase.PDU_AM_WORK_MODE:
                     nVal = pData[nCur++];
                     _Setting._WorkMode = nVal;
                     SetWorkMode(nVal);
                     break;
-                case 0x4A:
+                case PduBase.PDU_AM_PHASE_REVERSAL:
                     nVal = pData[nCur++];
                     _Setting._PR = nVal;
                     SetPhaseReversal(nVal);
                     break;
-                case 0x4B:
+                case PduBase.PDU_AM_PHASE_MOVE:
                     nVal = pData[nCur++];
                     _Setting._Stxw = nVal;
                     SingleProtocol.ABase.ShowTextBox(txt_StXw, nVal.ToString());
                     break;
-                case 0x4C:
+                case PduBase.PDU_AM_WORNING_COLOUR:
                     nVal = pData[nCur++];
                     _Setting._WarnningClr = nVal;
                     SetWarningColor(_Language, nVal);
                     MessageSender.SendMsg(6000, cmb_BjYs.Text);
                     break;
-                case 0x4D:
+                case PduBase.PDU_AM_WAVE:
                     {
                         //波形数据
                         byte[] chart = new byte[104];
@@ -2520,14 +2521,14 @@ namespace WinCAB58
                         }
                     }
                     break;
-                case 0x4E:
+                case PduBase.PDU_AM_WORNING_BUTTON:
                     nVal = pData[nCur++];
                     // An alarm-test reply is passed on only while the frmAlter dialog is open,
                     // because alter is non-null only inside btn_BjTest_Click, and only when the
                     // value is above zero.
                     if (alter != null && nVal > 0) alter.RecvAlter((byte)nVal, true);
                     break;
-                case 0x4F:
+                case PduBase.PDU_AM_RESET:
                     Console.WriteLine("handle PDU_AMS_RESET_REP \r\n");
                     // The reset reply and the end of the factory-restore wait both start a full
                     // re-read. The ResetLock flag, checked and set in one step, lets only the first
@@ -2540,68 +2541,68 @@ namespace WinCAB58
                         SendQueryCmd();
                     }
                     break;
-                case 0x50:
+                case PduBase.PDU_AM_DB_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_DB = nVal;
                     if (!radMain) SingleProtocol.ABase.ShowTextBox(txtLmd, nVal.ToString());
                     break;
-                case 0x51:
+                case PduBase.PDU_AM_THRESHOLD_VALUE_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_Threshold = nVal;
                     if (!radMain) SingleProtocol.ABase.ShowTextBox(textKgr, nVal.ToString());
                     break;
-                case 0x52:
+                case PduBase.PDU_AM_COUNT_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_Count = nVal;
                     if (!radMain) SingleProtocol.ABase.ShowTextBox(textMz, nVal.ToString());
                     break;
-                case 0x53:
+                case PduBase.PDU_AM_FREQUENCY_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_Frequency = nVal;
                     if (!radMain) SetFrequencyRange(nVal);
                     break;
-                case 0x54:
+                case PduBase.PDU_AM_SLOPE_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_Slope = nVal;
                     if (!radMain) SingleProtocol.ABase.ShowTextBox(textQxd, nVal.ToString());
                     break;
-                case 0x55:
+                case PduBase.PDU_AM_DELAY_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_Delay = nVal;
                     if (!radMain) SingleProtocol.ABase.ShowTextBox(textJsYc, nVal.ToString());
                     break;
-                case 0x56:
+                case PduBase.PDU_AM_TX_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_TX = nVal;
                     if (!radMain) SetLauchDirection(nVal);
                     break;
-                case 0x57:
+                case PduBase.PDU_AM_SI_AUX_AERIAL:
                     break;
-                case 0x58:
+                case PduBase.PDU_AM_NR_AUX_AERIAL:
                     nVal = pData[nCur++];
                     _Setting._Aux_NR = nVal;
                     if (!radMain) SingleProtocol.ABase.ShowTextBox(txt_ZsYz, nVal.ToString());
                     break;
-                case 0x59:
+                case PduBase.PDU_AM_WORNING_SPEED:
                     nVal = pData[nCur++];
                     _Setting._WarnningSpeed = nVal;
                     SetWarnningSpeed(_Language, nVal);
                     MessageSender.SendMsg(6001, comboBox1.Text);
                     break;
-                case 0x5A:
+                case PduBase.PDU_AM_WORNING_TIME:
                     nVal = pData[nCur++];
                     SetWarningTime(nVal);
                     MessageSender.SendMsg(6002, comboBox2.Text);
                     break;
-                case 0x5B:
+                case PduBase.PDU_AM_LED_OPEN:
                     nVal = pData[nCur++];
                     SetNormalColour(_Language, nVal);
                     MessageSender.SendMsg(6003, CobClYs.Text);
                     break;
-                case 0x5D:
+                case PduBase.PDU_AM_READ_ID:
                     nVal = pData[nCur++];
                     break;
-                case 0x5E:
+                case PduBase.PDU_AM_GET_VERSION:
                     {
                         //硬件版本，高4位为主版本，低4位为次版本
                         nCur++;
@@ -2612,25 +2613,25 @@ namespace WinCAB58
                         SingleProtocol.ABase.ShowLabel(lab_VerID, String.Format("{0:D}.{1:D}", nMajor, nMinor));
                     }
                     break;
-                case 0x60:
+                case PduBase.PDU_AM_RECV_TIME:
                     nVal = pData[nCur++];
                     SetRecvTime(nVal);
                     break;
-                case 0xA1:
+                case PduBase.PDU_AMS_MS_WARNING:
                     {
                         Console.WriteLine("handle PDU_AMS_MS_WARNING \r\n");
                         Thread th = new Thread(new ParameterizedThreadStart(AlarmZ));
                         th.Start("AlarmZ");
                     }
                     break;
-                case 0xA2:
+                case PduBase.PDU_AMS_AUX_WARNING:
                     {
                         Console.WriteLine("handle PDU_AMS_AUX_WARNING \r\n");
                         Thread th = new Thread(new ParameterizedThreadStart(AlarmF));
                         th.Start("AlarmF");
                     }
                     break;
-                case 0xB1:
+                case PduBase.PDU_AMS_MS_SIGNAL_BAR:
                     Console.WriteLine("handle PDU_AMS_MS_SIGNAL_BAR \r\n");
                     if (bSingle)
                     {
@@ -2645,7 +2646,7 @@ namespace WinCAB58
                         SingleProtocol.ABase.ShowLabel(labXh1, BarXh1.Parent.Enabled ? nVal.ToString() : "0");
                     }
                     break;
-                case 0xB2:
+                case PduBase.PDU_AMS_MS_NOISE_BAR:
                     Console.WriteLine("handle PDU_AMS_MS_NOISE_BAR \r\n");
                     if (bSingle)
                     {
@@ -2655,7 +2656,7 @@ namespace WinCAB58
                         SingleProtocol.ABase.ShowLabel(labZs1, BarZs1.Parent.Enabled ? nVal.ToString() : "0");
                     }
                     break;
-                case 0xB3:
+                case PduBase.PDU_AMS_AUX_SIGNAL_BAR:
                     Console.WriteLine("handle PDU_AMS_AUX_SIGNAL_BAR \r\n");
                     if (bSingle)
                     {
@@ -2665,7 +2666,7 @@ namespace WinCAB58
                         SingleProtocol.ABase.ShowLabel(labXh2, BarXh2.Parent.Enabled ? nVal.ToString() : "0");
                     }
                     break;
-                case 0xB4:
+                case PduBase.PDU_AMS_AUX_NOISE_BAR:
                     Console.WriteLine("handle PDU_AMS_AUX_NOISE_BAR \r\n");
                     if (bSingle)
                     {
@@ -2675,7 +2676,7 @@ namespace WinCAB58
                         SingleProtocol.ABase.ShowLabel(labZs2, BarZs2.Parent.Enabled ? nVal.ToString() : "0");
                     }
                     break;
-                case 0xDD:
+                case PduBase.PDU_AM_POWER_SHOW:
                     {
                         Console.WriteLine("handle PDU_AM_POWER_SHOW \r\n");
                         //前4个为主天线线圈电流，后4个为副天线线圈电流，上限50
@@ -2696,13 +2697,13 @@ namespace WinCAB58
                             SetAerialElectric(coil[4], coil[5], coil[6], coil[7]);
                     }
                     break;
-                case 0xD02:
+                case PduBase.PDU_DBG_CTRL_DEVICE_REP:
                     Console.WriteLine("handle PDU_DBG_CTRL_DEVICE_REP \r\n");
                     // The device-control reply can arrive on a non-UI thread, so timer changes are
                     // marshalled through Invoke.
                     OnDevCtrlResponse((DevCtrlState)pData[nCur++]);
                     break;
-                case 0xD03:
+                case PduBase.PDU_DBG_HEARTBEAT:
                     Console.WriteLine("handle PDU_DBG_HEARTBEAT \r\n");
                     OnHeartbeat();
                     break;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BRARITOR.transfer;
 
 namespace WinCAB58.Business
 {
@@ -99,21 +100,21 @@ namespace WinCAB58.Business
             {PDU_AM_NR_MAIN_AERIAL,PDU_AM_NR_MAIN_AERIAL},
 
             //调相
-            {0x50,0x50},
-            {0x51,0x51},
-            {0x52,0x52},
-            {0x53,0x53},
-            {0x54,0x54},
-            {0x55,0x55},
-            {0x56,0x56},
-            {0x57,0x57},
-            {0x58,0x58},
+            {PduBase.PDU_AM_DB_AUX_AERIAL,PduBase.PDU_AM_DB_AUX_AERIAL},
+            {PduBase.PDU_AM_THRESHOLD_VALUE_AUX_AERIAL,PduBase.PDU_AM_THRESHOLD_VALUE_AUX_AERIAL},
+            {PduBase.PDU_AM_COUNT_AUX_AERIAL,PduBase.PDU_AM_COUNT_AUX_AERIAL},
+            {PduBase.PDU_AM_FREQUENCY_AUX_AERIAL,PduBase.PDU_AM_FREQUENCY_AUX_AERIAL},
+            {PduBase.PDU_AM_SLOPE_AUX_AERIAL,PduBase.PDU_AM_SLOPE_AUX_AERIAL},
+            {PduBase.PDU_AM_DELAY_AUX_AERIAL,PduBase.PDU_AM_DELAY_AUX_AERIAL},
+            {PduBase.PDU_AM_TX_AUX_AERIAL,PduBase.PDU_AM_TX_AUX_AERIAL},
+            {PduBase.PDU_AM_SI_AUX_AERIAL,PduBase.PDU_AM_SI_AUX_AERIAL},
+            {PduBase.PDU_AM_NR_AUX_AERIAL,PduBase.PDU_AM_NR_AUX_AERIAL},
 
             //调频
-            {0x49,0x49},
-            {0x4A,0x4A},
-            {0x4B,0x4B},
-            {0x4C,0x4C},
+            {PduBase.PDU_AM_WORK_MODE,PduBase.PDU_AM_WORK_MODE},
+            {PduBase.PDU_AM_PHASE_REVERSAL,PduBase.PDU_AM_PHASE_REVERSAL},
+            {PduBase.PDU_AM_PHASE_MOVE,PduBase.PDU_AM_PHASE_MOVE},
+            {PduBase.PDU_AM_WORNING_COLOUR,PduBase.PDU_AM_WORNING_COLOUR},
         };
 
         //定义3个字典对象 ，一个用来存储命令，一个用来记录命令是否成功，一个用来记录每条命令的应答信息

@@ -8,6 +8,7 @@ using WinCAB58.SingleProtocol;
 using WinCAB58.Business;
 using WinCAB58.UnicomMode;
 using ZedGraph;
+using BRARITOR.transfer;
 
 namespace WinCAB58.Chart
 {
@@ -205,7 +206,7 @@ namespace WinCAB58.Chart
             // The y range is 0 to 260, while the windows reach only _MaxY (180).
             myPane.YAxis.Scale.Max = 260;
             myPane.XAxis.Scale.Min = 0;
-            myPane.XAxis.Scale.Max = 1200;
+            myPane.XAxis.Scale.Max = _MaxPoint;
 
             if (myRadmyRadLOOP1.Checked)
             {
@@ -309,7 +310,7 @@ namespace WinCAB58.Chart
 
                 byte[] _Send = null;
                 // Command 0x4D with the antenna index (0 to 2), or with 3 for stop.
-                AMPduHandler.PackAMCmd_Short(out _Send, 0x4D, _Ctl, _Sel);
+                AMPduHandler.PackAMCmd_Short(out _Send, (byte)PduBase.PDU_AM_WAVE, _Ctl, _Sel);
                 string to = ABase.ToHexString(_Send, 0);
                 Loger.Text(null, "发送信号条数据Start：" + to);
                 if (bSingle)
@@ -335,7 +336,7 @@ namespace WinCAB58.Chart
             {
                 byte[] _Send = null;
                 // Command 0x4B carries the phase 0 to 200 from the track bar; it fits in one byte.
-                AMPduHandler.PackAMCmd_Short(out _Send, 0x4B, (byte)trackBar1.Value, 0x00);
+                AMPduHandler.PackAMCmd_Short(out _Send, (byte)PduBase.PDU_AM_PHASE_MOVE, (byte)trackBar1.Value, 0x00);
                 string to = ABase.ToHexString(_Send, 0);
                 Loger.Text(null, "发送信号条数据Start：" + to);
                 if (bSingle)
