@@ -483,16 +483,16 @@ namespace WinCAB58
                 if (radNet.Checked)
                 {
                     #region 远程连接
-                    short Plat1 = 0, Plat2 = 0;
-                    byte Plat3 = 0, Plat4 = 0;
+                    short uYear = 0, uNum = 0;
+                    byte bMon = 0, bDay = 0;
                     //解析ID命令编号
                     if (String.IsNullOrWhiteSpace(ConfigParam.DevID))
                     {
                         ConfigParam.DevID = txt_DevID.Text;
                     }
-                    // The ID must parse into the four platform fields, or no connection is
+                    // The ID must parse into year, month, day and number, or no connection is
                     // attempted.
-                    if (!AMTools.ParseID2short(ConfigParam.DevID, ref Plat1, ref Plat3, ref Plat4, ref Plat2))
+                    if (!AMTools.ParseID2short(ConfigParam.DevID, ref uYear, ref bMon, ref bDay, ref uNum))
                     {
                         string msg = ErrorMgr.GetErrorMsg(ErrorMgr.err_invalid_id, _Language);
                         MessageBox.Show(msg);
@@ -502,7 +502,7 @@ namespace WinCAB58
                     {
                         //打包报文指令
                         Byte[] WrByte = null;
-                        AMPduHandler.PackDeviceCtrlCmd(out WrByte, Plat1, Plat3, Plat4, Plat2);
+                        AMPduHandler.PackDeviceCtrlCmd(out WrByte, uYear, bMon, bDay, uNum);
                         //连接服务器
                         String Url = "http://" + _IP + ":" + _Prot;
                         if (TcpModel.Client(Url, ConfigParam.DevID, WrByte, out BakStr))
@@ -1112,12 +1112,12 @@ namespace WinCAB58
         /// </summary>
         private void SetRcevTime()
         {
-            bool nVal = radlong.Checked;
+            bool bLong = radlong.Checked;
             BakStr = String.Empty;
             try
             {
-                int nVal1 = 1;
-                if (nVal) nVal1 = 0;
+                int nVal = 1;
+                if (bLong) nVal = 0;
                 Byte[] WrByte = null;
 
                 byte MsgType = 0x00;
@@ -1125,7 +1125,7 @@ namespace WinCAB58
                 MsgType = (byte)AMS_TYPEC.AMS_TYPEC_RECE_TIME;
 
 
-                AMPduHandler.PackAMCmd_Short(out WrByte, MsgType, (byte)nVal1);
+                AMPduHandler.PackAMCmd_Short(out WrByte, MsgType, (byte)nVal);
                 if (radNet.Checked)
                 {
                     String Url = "http://" + _IP + ":" + _Prot;

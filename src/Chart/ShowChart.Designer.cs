@@ -18,9 +18,9 @@ namespace WinCAB58.Chart
             this.label1 = new System.Windows.Forms.Label();
             this.trackBar1 = new System.Windows.Forms.TrackBar();
             this.myRadioButton1 = new MyRadioButton();
-            this.myRadmyRadLOOP3 = new MyRadioButton();
-            this.myRadmyRadLOOP2 = new MyRadioButton();
-            this.myRadmyRadLOOP1 = new MyRadioButton();
+            this.myRadLOOP3 = new MyRadioButton();
+            this.myRadLOOP2 = new MyRadioButton();
+            this.myRadLOOP1 = new MyRadioButton();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.panel1.SuspendLayout();
@@ -51,9 +51,9 @@ namespace WinCAB58.Chart
             this.panel1.Controls.Add(this.label1);
             this.panel1.Controls.Add(this.trackBar1);
             this.panel1.Controls.Add(this.myRadioButton1);
-            this.panel1.Controls.Add(this.myRadmyRadLOOP3);
-            this.panel1.Controls.Add(this.myRadmyRadLOOP2);
-            this.panel1.Controls.Add(this.myRadmyRadLOOP1);
+            this.panel1.Controls.Add(this.myRadLOOP3);
+            this.panel1.Controls.Add(this.myRadLOOP2);
+            this.panel1.Controls.Add(this.myRadLOOP1);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Margin = new System.Windows.Forms.Padding(2);
@@ -108,47 +108,47 @@ namespace WinCAB58.Chart
             this.myRadioButton1.UseVisualStyleBackColor = true;
             this.myRadioButton1.CheckedChanged += new System.EventHandler(this.myRadioButton1_CheckedChanged);
             // 
-            // myRadmyRadLOOP3
+            // myRadLOOP3
             // 
-            this.myRadmyRadLOOP3.AutoSize = true;
-            this.myRadmyRadLOOP3.ForeColor = System.Drawing.Color.Green;
-            this.myRadmyRadLOOP3.Location = new System.Drawing.Point(155, 11);
-            this.myRadmyRadLOOP3.Margin = new System.Windows.Forms.Padding(2);
-            this.myRadmyRadLOOP3.Name = "myRadmyRadLOOP3";
-            this.myRadmyRadLOOP3.Size = new System.Drawing.Size(71, 16);
-            this.myRadmyRadLOOP3.TabIndex = 2;
-            this.myRadmyRadLOOP3.Text = "Antenna3";
-            this.myRadmyRadLOOP3.UseVisualStyleBackColor = true;
-            this.myRadmyRadLOOP3.CheckedChanged += new System.EventHandler(this.myRadmyRadLOOP3_CheckedChanged);
+            this.myRadLOOP3.AutoSize = true;
+            this.myRadLOOP3.ForeColor = System.Drawing.Color.Green;
+            this.myRadLOOP3.Location = new System.Drawing.Point(155, 11);
+            this.myRadLOOP3.Margin = new System.Windows.Forms.Padding(2);
+            this.myRadLOOP3.Name = "myRadLOOP3";
+            this.myRadLOOP3.Size = new System.Drawing.Size(71, 16);
+            this.myRadLOOP3.TabIndex = 2;
+            this.myRadLOOP3.Text = "Antenna3";
+            this.myRadLOOP3.UseVisualStyleBackColor = true;
+            this.myRadLOOP3.CheckedChanged += new System.EventHandler(this.myRadLOOP3_CheckedChanged);
             // 
-            // myRadmyRadLOOP2
+            // myRadLOOP2
             // 
-            this.myRadmyRadLOOP2.AutoSize = true;
-            this.myRadmyRadLOOP2.ForeColor = System.Drawing.Color.DeepSkyBlue;
-            this.myRadmyRadLOOP2.Location = new System.Drawing.Point(84, 11);
-            this.myRadmyRadLOOP2.Margin = new System.Windows.Forms.Padding(2);
-            this.myRadmyRadLOOP2.Name = "myRadmyRadLOOP2";
-            this.myRadmyRadLOOP2.Size = new System.Drawing.Size(71, 16);
-            this.myRadmyRadLOOP2.TabIndex = 1;
-            this.myRadmyRadLOOP2.Text = "Antenna2";
-            this.myRadmyRadLOOP2.UseVisualStyleBackColor = true;
-            this.myRadmyRadLOOP2.CheckedChanged += new System.EventHandler(this.myRadmyRadLOOP2_CheckedChanged);
+            this.myRadLOOP2.AutoSize = true;
+            this.myRadLOOP2.ForeColor = System.Drawing.Color.DeepSkyBlue;
+            this.myRadLOOP2.Location = new System.Drawing.Point(84, 11);
+            this.myRadLOOP2.Margin = new System.Windows.Forms.Padding(2);
+            this.myRadLOOP2.Name = "myRadLOOP2";
+            this.myRadLOOP2.Size = new System.Drawing.Size(71, 16);
+            this.myRadLOOP2.TabIndex = 1;
+            this.myRadLOOP2.Text = "Antenna2";
+            this.myRadLOOP2.UseVisualStyleBackColor = true;
+            this.myRadLOOP2.CheckedChanged += new System.EventHandler(this.myRadLOOP2_CheckedChanged);
             // 
-            // myRadmyRadLOOP1
+            // myRadLOOP1
             // 
-            this.myRadmyRadLOOP1.AutoSize = true;
-            this.myRadmyRadLOOP1.BackColor = System.Drawing.SystemColors.Control;
-            this.myRadmyRadLOOP1.Checked = true;
-            this.myRadmyRadLOOP1.ForeColor = System.Drawing.Color.Blue;
-            this.myRadmyRadLOOP1.Location = new System.Drawing.Point(13, 11);
-            this.myRadmyRadLOOP1.Margin = new System.Windows.Forms.Padding(2);
-            this.myRadmyRadLOOP1.Name = "myRadmyRadLOOP1";
-            this.myRadmyRadLOOP1.Size = new System.Drawing.Size(71, 16);
-            this.myRadmyRadLOOP1.TabIndex = 0;
-            this.myRadmyRadLOOP1.TabStop = true;
-            this.myRadmyRadLOOP1.Text = "Antenna1";
-            this.myRadmyRadLOOP1.UseVisualStyleBackColor = false;
-            this.myRadmyRadLOOP1.CheckedChanged += new System.EventHandler(this.myRadmyRadLOOP1_CheckedChanged);
+            this.myRadLOOP1.AutoSize = true;
+            this.myRadLOOP1.BackColor = System.Drawing.SystemColors.Control;
+            this.myRadLOOP1.Checked = true;
+            this.myRadLOOP1.ForeColor = System.Drawing.Color.Blue;
+            this.myRadLOOP1.Location = new System.Drawing.Point(13, 11);
+            this.myRadLOOP1.Margin = new System.Windows.Forms.Padding(2);
+            this.myRadLOOP1.Name = "myRadLOOP1";
+            this.myRadLOOP1.Size = new System.Drawing.Size(71, 16);
+            this.myRadLOOP1.TabIndex = 0;
+            this.myRadLOOP1.TabStop = true;
+            this.myRadLOOP1.Text = "Antenna1";
+            this.myRadLOOP1.UseVisualStyleBackColor = false;
+            this.myRadLOOP1.CheckedChanged += new System.EventHandler(this.myRadLOOP1_CheckedChanged);
             // 
             // timer1
             // 
@@ -174,9 +174,9 @@ namespace WinCAB58.Chart
 
         private ZedGraph.ZedGraphControl zedGraphControl1;
         private System.Windows.Forms.Panel panel1;
-        private MyRadioButton myRadmyRadLOOP3;
-        private MyRadioButton myRadmyRadLOOP2;
-        private MyRadioButton myRadmyRadLOOP1;
+        private MyRadioButton myRadLOOP3;
+        private MyRadioButton myRadLOOP2;
+        private MyRadioButton myRadLOOP1;
         private MyRadioButton myRadioButton1;
         private System.Windows.Forms.TrackBar trackBar1;
         private System.Windows.Forms.Button buttonSave;

@@ -208,15 +208,15 @@ namespace WinCAB58.Chart
             myPane.XAxis.Scale.Min = 0;
             myPane.XAxis.Scale.Max = _MaxPoint;
 
-            if (myRadmyRadLOOP1.Checked)
+            if (myRadLOOP1.Checked)
             {
                 myPane.AddCurve("", list1, Color.Blue, SymbolType.None);
             }
-            else if (myRadmyRadLOOP2.Checked)
+            else if (myRadLOOP2.Checked)
             {
                 myPane.AddCurve("", list1, Color.DeepSkyBlue, SymbolType.None);
             }
-            else if (myRadmyRadLOOP3.Checked)
+            else if (myRadLOOP3.Checked)
             {
                 myPane.AddCurve("", list1, Color.Green, SymbolType.None);
             }
@@ -240,15 +240,15 @@ namespace WinCAB58.Chart
             zedGraphControl1.GraphPane.CurveList.Clear();
             GraphPane myPane = zedGraphControl1.GraphPane;
             Color curClr = Color.Blue;
-            if (myRadmyRadLOOP1.Checked)
+            if (myRadLOOP1.Checked)
             {
                 curClr = Color.Blue;
             }
-            else if (myRadmyRadLOOP2.Checked)
+            else if (myRadLOOP2.Checked)
             {
                 curClr = Color.DeepSkyBlue;
             }
-            else if (myRadmyRadLOOP3.Checked)
+            else if (myRadLOOP3.Checked)
             {
                 curClr = Color.Green;
             }
@@ -293,11 +293,11 @@ namespace WinCAB58.Chart
             {
                 byte _Sel = 0x00;
                 byte _Ctl = 0x00;
-                if (myRadmyRadLOOP1.Checked)
+                if (myRadLOOP1.Checked)
                     _Ctl = 0;
-                else if (myRadmyRadLOOP2.Checked)
+                else if (myRadLOOP2.Checked)
                     _Ctl = 1;
-                else if (myRadmyRadLOOP3.Checked)
+                else if (myRadLOOP3.Checked)
                     _Ctl = 2;
                 else _Ctl = 3;
 
@@ -371,27 +371,27 @@ namespace WinCAB58.Chart
             this.DialogResult = DialogResult.OK;
         }
 
-        private void myRadmyRadLOOP1_CheckedChanged(object sender, EventArgs e)
+        private void myRadLOOP1_CheckedChanged(object sender, EventArgs e)
         {
-            if (myRadmyRadLOOP1.Checked)
+            if (myRadLOOP1.Checked)
             {
                 _LashSelect = 0;
                 this.SendCmdOfReadChart();
             }
         }
 
-        private void myRadmyRadLOOP2_CheckedChanged(object sender, EventArgs e)
+        private void myRadLOOP2_CheckedChanged(object sender, EventArgs e)
         {
-            if (myRadmyRadLOOP2.Checked)
+            if (myRadLOOP2.Checked)
             {
                 _LashSelect = 1;
                 this.SendCmdOfReadChart();
             }
         }
 
-        private void myRadmyRadLOOP3_CheckedChanged(object sender, EventArgs e)
+        private void myRadLOOP3_CheckedChanged(object sender, EventArgs e)
         {
-            if (myRadmyRadLOOP3.Checked)
+            if (myRadLOOP3.Checked)
             {
                 _LashSelect = 2;
                 this.SendCmdOfReadChart();

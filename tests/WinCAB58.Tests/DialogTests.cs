@@ -83,7 +83,7 @@ namespace WinCAB58.Tests
                     Assert.Same(drawn, graph.GraphPane.CurveList[0]);
                 }));
 
-                On(chart, () => App.Of<RadioButton>(chart, "myRadmyRadLOOP2").Checked = true);
+                On(chart, () => App.Of<RadioButton>(chart, "myRadLOOP2").Checked = true);
                 board.WaitFor("<- tcp 555A 4D 01");
                 chart.Invoke(new Action(() =>
                 {
