@@ -1856,7 +1856,7 @@ namespace WinCAB58
         {
             if (radFtx.Checked)
             {
-                radMain = !true;
+                radMain = false;
                 SetState(radMain);
             }
         }

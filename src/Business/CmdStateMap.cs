@@ -66,7 +66,7 @@ namespace WinCAB58.Business
                     nIndex++;
             }
             Console.WriteLine("check IsCmdComplete true! \r\n");
-            return (nIndex == nCount) ? true : false;
+            return nIndex == nCount;
         }
         public static bool ResetCmdState()
         {

@@ -89,7 +89,7 @@ namespace WinCAB58.Chart
             listSendLine.Clear();
             listRecvLine.Clear();
             //Send Line
-            for (int i = 0 - 1; i < _CycleCount; i++)
+            for (int i = -1; i < _CycleCount; i++)
             {
                 //Send
                 listSendLine.Add(i * _OneCycle + nMove * 2, -2);

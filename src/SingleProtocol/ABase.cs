@@ -79,7 +79,7 @@ namespace WinCAB58.SingleProtocol
         public static int ByteIndexOf(byte[] searched, byte[] find, int start)
         {
             bool match = false;
-            int maxpos = find.Length - 1; ;
+            int maxpos = find.Length - 1;
             int jump = 0;
             for (int i = start; i <= searched.Length - find.Length; i++)
             {
@@ -542,7 +542,7 @@ namespace WinCAB58.SingleProtocol
             {
                 // Invalid UTF-8 sequences decode to replacement characters rather than failing. On
                 // error, BakStr holds the message instead of text.
-                BakStr = System.Text.Encoding.UTF8.GetString(byteArray); ;
+                BakStr = System.Text.Encoding.UTF8.GetString(byteArray);
                 return true;
             }
             catch (Exception ex)
