@@ -8,7 +8,7 @@ namespace WinCAB58.Tests
     public class CloseTests
     {
         [Fact]
-        public void J14_LogsHoldTheCommandsSent()
+        public void LogsHoldTheCommandsSent()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))
@@ -24,7 +24,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J15_CloseStopsTimersAndReaderAndFreesThePort()
+        public void CloseStopsTimersAndReaderAndFreesThePort()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config("en")))

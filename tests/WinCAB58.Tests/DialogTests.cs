@@ -23,7 +23,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J12_AlarmTestSuccessAndFailedWhenTheBoardIsSilent()
+        public void AlarmTestSuccessAndFailedWhenTheBoardIsSilent()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config("en"), Board.Id))
@@ -60,7 +60,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J13_WaveformDrawsMovesSavesAndStops()
+        public void WaveformDrawsMovesSavesAndStops()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))

@@ -10,7 +10,7 @@ namespace WinCAB58.Tests
     public class DisplayTests
     {
         [Fact]
-        public void J9_SignalBarsRefreshAndStopStartIsSaved()
+        public void SignalBarsRefreshAndStopStartIsSaved()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))
@@ -39,7 +39,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J10_CoilCurrentsOfTheSelectedAntennaAndStopStartIsSaved()
+        public void CoilCurrentsOfTheSelectedAntennaAndStopStartIsSaved()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))
@@ -77,7 +77,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J11_AlarmBlinksThatAntennasMarkerThreeTimes()
+        public void AlarmBlinksThatAntennasMarkerThreeTimes()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))

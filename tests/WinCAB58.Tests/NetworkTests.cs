@@ -20,7 +20,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J3_ConnectSendsChipIdAndAnswersHeartbeat()
+        public void ConnectSendsChipIdAndAnswersHeartbeat()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config("en"), Board.Id))
@@ -36,7 +36,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J5_ReadAllFillsEverySetting()
+        public void ReadAllFillsEverySetting()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))
@@ -70,7 +70,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J3_ChipIdTypedAfterAMalformedOneIsTaken()
+        public void ChipIdTypedAfterAMalformedOneIsTaken()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config("en")))

@@ -8,7 +8,7 @@ namespace WinCAB58.Tests
     public class SerialTests
     {
         [Fact]
-        public void J4_SerialPortListedOpenedQueriedAndFreed()
+        public void SerialPortListedOpenedQueriedAndFreed()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config("en")))

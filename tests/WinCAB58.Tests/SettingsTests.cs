@@ -33,7 +33,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J6_EachSaveSendsForTheChosenAntennaAndSwitchingShowsItsValues()
+        public void EachSaveSendsForTheChosenAntennaAndSwitchingShowsItsValues()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))
@@ -93,7 +93,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J7_GlobalSettingsAreSentAndTheAnswerShows()
+        public void GlobalSettingsAreSentAndTheAnswerShows()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))
@@ -157,7 +157,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J8_FactoryDefaultReadsAllAgainOnce()
+        public void FactoryDefaultReadsAllAgainOnce()
         {
             using (var board = new Board())
             using (var app = App.Start(board.Config(), Board.Id))

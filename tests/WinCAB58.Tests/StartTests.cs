@@ -7,7 +7,7 @@ namespace WinCAB58.Tests
     public class StartTests
     {
         [Fact]
-        public void J1_StartReadsConfigAndChipIdSelectsNetwork()
+        public void StartReadsConfigAndChipIdSelectsNetwork()
         {
             using (var app = App.Start(new Dictionary<string, string> { { "Talk", "en" } }, "202612130001"))
             {
@@ -25,7 +25,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J1_BadSingleRateShowsItsMessageAndStopsLoad()
+        public void BadSingleRateShowsItsMessageAndStopsLoad()
         {
             using (var app = App.Start(new Dictionary<string, string> { { "SingleRate", "fast" } }))
             {
@@ -41,7 +41,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J1_EmptyTalkShowsItsMessage()
+        public void EmptyTalkShowsItsMessage()
         {
             using (var app = App.Start(new Dictionary<string, string> { { "Talk", "" } }))
             {
@@ -50,7 +50,7 @@ namespace WinCAB58.Tests
         }
 
         [Fact]
-        public void J2_LanguageMenuRelabelsAndSavesTalk()
+        public void LanguageMenuRelabelsAndSavesTalk()
         {
             using (var app = App.Start())
             {
