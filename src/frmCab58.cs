@@ -2345,12 +2345,12 @@ namespace WinCAB58
             try
             {
 
-                byte MsgType = 0x03;
+                byte param2 = 0x03;
                 Byte[] WrByte = null;
 
-                byte MsgType2 = (byte)AMS_TYPEC.AMS_TYPEC_STOP_COIL_ELECTRIC;
+                byte MsgType = (byte)AMS_TYPEC.AMS_TYPEC_STOP_COIL_ELECTRIC;
 
-                AMPduHandler.PackAMCmd_Short(out WrByte, MsgType2, MsgType);
+                AMPduHandler.PackAMCmd_Short(out WrByte, MsgType, param2);
                 if (radNet.Checked)
                 {
                     String Url = "http://" + _IP + ":" + _Prot;
