@@ -1344,20 +1344,13 @@ namespace WinCAB58
                         // One serial write; a failed one is logged, and timer1 sends the query
                         // again at its next tick. The 10 ms pause after success spaces this frame
                         // from the next command.
-                        while (true)
+                        if (Serial.Write(WrByte, out val))
                         {
-                            if (Serial.Write(WrByte, out val))
-                            {
-                                Thread.Sleep(10);
-
-                                break;
-
-                            }
-                            else
-                            {
-                                Loger.Text(null, "发送Err：" + val);
-                                break;
-                            }
+                            Thread.Sleep(10);
+                        }
+                        else
+                        {
+                            Loger.Text(null, "发送Err：" + val);
                         }
                     }
                     catch (Exception ex)
