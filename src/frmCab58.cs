@@ -81,14 +81,6 @@ namespace WinCAB58
                 }
             }
 
-            public bool IsReset()
-            {
-                lock (this)
-                {
-                    return bReset;
-                }
-            }
-
             private bool bReset = false;
         }
         private ResetLock bReset = new ResetLock();
